@@ -1,0 +1,10 @@
+using UnityEngine;
+using Stuff;
+
+/// <summary>
+/// Placeholder with no behaviour.
+/// </summary>
+public class CursorBar : MonoBehaviour
+{
+	
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using Stuff;
+
+/// <summary>
+/// Placeholder with no behaviour.
+/// </summary>
+public class DebugNotif : MonoBehaviour
+{
+	void Awake ()
+	{
+	}//Awake
+}

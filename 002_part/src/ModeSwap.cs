@@ -1,0 +1,43 @@
+using UnityEngine;
+public class ModeSwap : MenuButton
+{
+    public string[] modesStrings;
+    int id;
+    void Start()
+    {
+        // id is still 0 here, so the first entry is shown and modesStrings must not be empty.
+        GetComponent<TextSwap>().Swap(modesStrings[id]);
+        GetId();
+        SetText();
+    }
+
+    void Update()
+    {
+
+    }
+    void IterId()
+    {
+        id = (++id) % modesStrings.Length;
+    }
+
+    public int GetId()
+    {
+        // Resets id to 0 and returns it; IterId is never called here.
+        return id = 0;
+    }
+
+    public void SetText()
+    {
+        GetComponent<TextSwap>().Swap(modesStrings[id]);
+       
+    }
+
+    public override void OnTouch()
+    {
+        GetId();
+        SetText();
+
+        // 666 is the shared superId that OnLockedLevel listens for.
+        EventDispatcherMainMenu.Instance.OnShow(666);
+    }
+}
