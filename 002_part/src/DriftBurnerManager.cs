@@ -43,12 +43,23 @@ public class DriftBurnerManager : SingletonBehaviour<DriftBurnerManager>, IColle
 		ArrangeSpootArrows();
 	}
 	
+	/// <summary>
+	/// Adds one HUD arrow; ArrangeSpootArrows points it at a spoot.
+	/// </summary>
 	public void NewSpootArrow()
 	{
+		SpootArrowOnHud arrow = Instantiate(spootArrowOnHudPrefab) as SpootArrowOnHud;
+		arrow.gameObject.SetParentAndResetTransform(GuiManager.instance.gameObject, false);
+		spootArrowsOnHud.Add(arrow);
 	}
 	
+	/// <summary>
+	/// Points each HUD arrow at the spoot of the same index.
+	/// </summary>
 	public void ArrangeSpootArrows()
 	{
+		for (int i = 0; i < spootArrowsOnHud.Count; i++)
+			spootArrowsOnHud[i].attractor = i < spoots.Count ? spoots[i].gameObject : null;
 	}
 	
 	public void StartGameplay ()

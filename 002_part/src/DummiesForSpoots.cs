@@ -251,15 +251,14 @@ public class DummiesForSpoots : MonoBehaviour
 		else
 		{			
 			Transform next;
-			// previous is set to next before the distance test, so the distance is always 0 and
-			// the loop runs once.
+			// Draws until a dummy lies near the previous one; the allowed distance grows each try.
 			do
 			{
 				next = RandomDummy();
 				returnTransform = next;
 				distance *= 1.22f;
-				previous = next;
-			}while (Vector3.Distance(next.position, previous.position) > (distance * 20) );
+			}while (previous != null && Vector3.Distance(next.position, previous.position) > (distance * 20) );
+			previous = next;
 		}
 		
 		return returnTransform;

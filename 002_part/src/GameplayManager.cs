@@ -88,6 +88,9 @@ public class GameplayManager : SingletonBehaviour<GameplayManager>
     public void TurnOffTutorial()
     {
 
+        tutorialOn = false;
+        Tutorial.SetActive(false);
+
     }
 
     public void TurnOnTutorial()

@@ -17,12 +17,12 @@ public class GuiManager : MonoBehaviour {
 
 	public ControlType controlType;
 
-    public button_mesh_swapper[] RDB_Buttons;
+    public button_mesh_swaper_static[] RDB_Buttons;
 
     public void Setup_RDB_Buttons(int id)
     {
 
-        foreach (button_mesh_swapper r in RDB_Buttons)
+        foreach (button_mesh_swaper_static r in RDB_Buttons)
         {
 
             r.Change(id);
@@ -82,6 +82,7 @@ public class GuiManager : MonoBehaviour {
 			angleSteeringWheel = 360;
 			
 		}
+		SetSteeringWheel();
 
 		// Accelerometer steering is the default when no control type is saved.
 		controlType = (ControlType)PlayerPrefs.GetInt( "control_type", (int)ControlType.ACCEL );
@@ -98,26 +99,54 @@ public class GuiManager : MonoBehaviour {
 			SingletonBehaviour<TouchSteering>.Instance.ChangeToButtonSteering();
 
 		}
-
-		// Always called last, so button steering ends up active whatever the saved type.
-		SingletonBehaviour<TouchSteering>.Instance.ChangeToButtonSteering();
 	}
 
 	public void SetWheelControls()
 	{
+		controlType = ControlType.ACCEL;
+		PlayerPrefs.SetInt( "control_type", (int)controlType );
+		SingletonBehaviour<TouchSteering>.Instance.ChangeToAccelSteering();
 	}
 
 	public void SetButtonControls()
 	{
+		controlType = ControlType.BUTTONS;
+		PlayerPrefs.SetInt( "control_type", (int)controlType );
+		SingletonBehaviour<TouchSteering>.Instance.ChangeToButtonSteering();
 	}
 
+	/// <summary>
+	/// Steps the wheel size by a tenth, from 1 back to 0.2, and saves it.
+	/// </summary>
 	public void ChangeSteeringWheelSize()
 	{
+		sizeSteeringWheel += 0.1f;
+		if( sizeSteeringWheel > 1.01f )
+		{
+			sizeSteeringWheel = 0.2f;
+		}
+		PlayerPrefs.SetFloat( "stWhSi", sizeSteeringWheel );
+		SetSteeringWheel();
 	}
 
+	/// <summary>
+	/// Steps the wheel's turning angle by 30 degrees, from 360 back to 90, and saves it.
+	/// </summary>
 	public void ChangeSteeringWheelAngle()
 	{
-		
+		angleSteeringWheel += 30;
+		if( angleSteeringWheel > 360 )
+		{
+			angleSteeringWheel = 90;
+		}
+		PlayerPrefs.SetFloat( "stWhAn", angleSteeringWheel );
+		SetSteeringWheel();
+	}
+
+	void SetSteeringWheel()
+	{
+		SingletonBehaviour<TouchSteering>.Instance.steeringWheel.localScale = touchSteeringWheelMaxSize * sizeSteeringWheel;
+		SingletonBehaviour<TouchSteering>.Instance.maxAngle = angleSteeringWheel;
 	}
 
 	// Use this for initialization

@@ -145,9 +145,8 @@ public class LeaderBoards : SingletonBehaviour<LeaderBoards>
 
                 int needed = LevelsManager.CurrentLevel.stars[rStar];
 
-                // Strict > means a score equal to a threshold earns no star reward here, though
-                // Stars counts it.
-                if (topScore < needed && newScore > needed)
+                // A score equal to a threshold earns its star reward, as Stars counts it.
+                if (topScore < needed && newScore >= needed)
                 {
 
                     deal += LevelsManager.CurrentLevel.revenue[rStar];

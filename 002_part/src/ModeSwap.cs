@@ -34,7 +34,7 @@ public class ModeSwap : MenuButton
 
     public override void OnTouch()
     {
-        GetId();
+        IterId();
         SetText();
 
         // 666 is the shared superId that OnLockedLevel listens for.

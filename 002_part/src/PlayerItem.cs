@@ -10,6 +10,7 @@ public enum ItemType
 	CAR_UPGRADE,
 	CAR,
 	RIM_GROUP,
+	RIM_SIZE,
 }
 
 public interface IBuyable
@@ -120,8 +121,7 @@ public abstract class PlayerItem : IComparable<PlayerItem>, IBuyable, ISaveLoad
     public void SetOwn(bool value)
     {
         PlayerPrefs.SetInt(playerPreffsStringPossesion, value ? 1 : 0);
-        // Sets possesion to true even when value is false.
-        possesion = true;
+        possesion = value;
     }
 	public void LoadPossesion()
 	{

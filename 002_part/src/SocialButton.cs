@@ -56,8 +56,8 @@ public class SocialButton : MenuButton
 	
 	void OnEnable()
 	{
-		// Deactivates itself whenever it is enabled.
-		gameObject.SetActive(false);
+		// Once the page is liked, the button stays hidden.
+		if(GameSettings.FACEBOOK_LIKED)gameObject.SetActive(false);
 	}
 	
 	public override void OnTouch()

@@ -34,7 +34,7 @@ public class Spoot : MonoBehaviour , System.IComparable<Spoot>{
 			}
 
 
-			if(LevelsManager.CurrentLevel.type == LevelType.Season)
+			if(LevelsManager.CurrentLevel.type == LevelType.DriftBurner)
 			{
 				SingletonBehaviour<DriftBurnerManager>.Instance.Collect(this);
 			}

@@ -1,0 +1,6 @@
+public enum ChangeContinueMenuButtonType
+{
+	NEXT,
+	BACK,
+	SKIP
+}

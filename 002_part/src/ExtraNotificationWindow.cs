@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A window that ExtraNotification shows over the menu, one at a time.
+/// </summary>
+public class ExtraNotificationWindow : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+public enum GameplayScoreTextType
+{
+	DRIFT,
+	SPIN,
+	TIMESHIFT,
+	TIRES,
+	CASH
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+
+/// <summary>
+/// Signs in to Play Games and submits scores and achievements under the ids of
+/// PluginsConfiguration; the indexer gives the world score text of a leaderboard.
+/// </summary>
+public class GooglePlayServicesController : SingletonBehaviour<GooglePlayServicesController>
+{
+	public bool showDebug = false;
+
+	void Start()
+	{
+		PlayGames.Authenticate(OnResult);
+	}
+
+	void OnResult(bool success)
+	{
+		if (showDebug)
+			Debug.Log("Play Games: " + success);
+	}
+
+	public void UnlockAchievement(PluginsConfiguration.Achievements achievement)
+	{
+		PlayGames.UnlockAchievement(PluginsConfiguration.googleAchievements[achievement], OnResult);
+	}
+
+	public void SaveLeadboard(PluginsConfiguration.Leaderboards leaderboard, int score)
+	{
+		if (PluginsConfiguration.googleLeaderboards.ContainsKey(leaderboard))
+			PlayGames.ReportScore(PluginsConfiguration.googleLeaderboards[leaderboard], score, OnResult);
+	}
+
+	public void ShowAchievements()
+	{
+		PlayGames.ShowAchievementsUI();
+	}
+
+	public void ShowLeaderboards()
+	{
+		PlayGames.ShowLeaderboardUI();
+	}
+
+	public string this[PluginsConfiguration.Leaderboards leaderboard]
+	{
+		get
+		{
+			string id;
+			long score;
+			if (PluginsConfiguration.googleLeaderboards.TryGetValue(leaderboard, out id) && PlayGames.scores.TryGetValue(id, out score))
+				return score.ToString();
+			return "-";
+		}
+	}
+}

@@ -1,0 +1,4 @@
+public interface IDelegateForButton
+{
+	void OnTouch();
+}

@@ -1,0 +1,6 @@
+public interface IItemsContainer
+{
+	void Next();
+	void Previous();
+	PlayerItem GetPlayerItem();
+}

@@ -1,0 +1,7 @@
+public enum NotificationTypeInMenu
+{
+	DEFAULT,
+	ACHIEVEMENT_IS_COMPLETED,
+	MOREGAMES,
+	QUALIFICATION
+}

@@ -1,0 +1,79 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// A group of levels. Season 0 is the tutorial; a season unlocks when the previous one has scored
+/// PointsToUnlock, and its free ride when the total score reaches Score_Needed_To_Unlock_FreeRide.
+/// </summary>
+public class Season : MonoBehaviour, IComparable<Season>
+{
+	public int id;
+	public bool tutorial;
+	public GameObject enviro;
+	public int PointsToUnlock;
+	public int Score_Needed_To_Unlock_FreeRide;
+
+	public List<Level> levels = new List<Level>();
+
+	/// <summary>
+	/// Takes the child levels, sorted, and tells each its season.
+	/// </summary>
+	public void Load()
+	{
+		levels = new List<Level>(GetComponentsInChildren<Level>(true));
+		levels.Sort();
+		foreach (Level level in levels)
+			level.season = this;
+	}
+
+	List<Season> all { get { return SingletonBehaviour<LevelsManager>.Instance.seasons; } }
+
+	public bool IsLast { get { return all.IndexOf(this) == all.Count - 1; } }
+
+	public int TopScore
+	{
+		get
+		{
+			int score = 0;
+			foreach (Level level in levels)
+				score += SingletonBehaviour<LeaderBoards>.Instance.TopScoreForLevel(level);
+			return score;
+		}
+	}
+
+	public bool Availabe
+	{
+		get
+		{
+			int index = all.IndexOf(this);
+			if (index <= 0)
+				return true;
+			Season previous = all[index - 1];
+			return previous.Availabe && previous.TopScore >= PointsToUnlock;
+		}
+	}
+
+	public bool AvailableFreeRide
+	{
+		get { return Availabe && Score.score >= Score_Needed_To_Unlock_FreeRide; }
+	}
+
+	/// <summary>
+	/// True once, after the season has been unlocked, until the notice is consumed.
+	/// </summary>
+	public bool NewQualification
+	{
+		get { return Availabe && PlayerPrefs.GetInt("qualification" + id, 0) == 0; }
+	}
+
+	public void ConsumeNotification_Qualification()
+	{
+		PlayerPrefs.SetInt("qualification" + id, 1);
+	}
+
+	public int CompareTo(Season other)
+	{
+		return id.CompareTo(other.id);
+	}
+}

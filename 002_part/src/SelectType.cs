@@ -1,0 +1,6 @@
+public enum SelectType
+{
+	NEXT,
+	PREVIOUS,
+	SET_CURRENT_SELECTOR
+}

@@ -1,0 +1,5 @@
+public enum ShowAdvertType
+{
+	PLAYHAVEN_INTERSTITIAL,
+	MOREGAMES
+}
