@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Signs in to Play Games and submits scores and achievements under the ids of
-/// PluginsConfiguration; the indexer gives the world score text of a leaderboard.
+/// PluginsConfiguration; the indexer gives the world score text of a leaderboard. Unlocked
+/// achievements are also kept in PlayerPrefs.
 /// </summary>
 public class GooglePlayServicesController : SingletonBehaviour<GooglePlayServicesController>
 {
@@ -21,6 +22,7 @@ public class GooglePlayServicesController : SingletonBehaviour<GooglePlayService
 
 	public void UnlockAchievement(PluginsConfiguration.Achievements achievement)
 	{
+		PlayerPrefsX.SetBool("achievement_" + achievement, true);
 		PlayGames.UnlockAchievement(PluginsConfiguration.googleAchievements[achievement], OnResult);
 	}
 
@@ -28,6 +30,11 @@ public class GooglePlayServicesController : SingletonBehaviour<GooglePlayService
 	{
 		if (PluginsConfiguration.googleLeaderboards.ContainsKey(leaderboard))
 			PlayGames.ReportScore(PluginsConfiguration.googleLeaderboards[leaderboard], score, OnResult);
+	}
+
+	public bool Unlocked(PluginsConfiguration.Achievements achievement)
+	{
+		return PlayerPrefsX.GetBool("achievement_" + achievement, false);
 	}
 
 	public void ShowAchievements()

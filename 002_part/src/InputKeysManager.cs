@@ -12,7 +12,8 @@ public class InputKeysManager : SingletonBehaviour<InputKeysManager>
     void Update()
     {
 
-        lockTime -= Time.deltaTime;
+        // Counted in real time, so the lock also runs out while the game is paused.
+        lockTime -= Time.deltaTime / Time.timeScale;
         
         if (lockTime < 0f && Input.GetKey(KeyCode.Escape) == true)
         {

@@ -3,8 +3,9 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// A group of levels. Season 0 is the tutorial; a season unlocks when the previous one has scored
-/// PointsToUnlock, and its free ride when the total score reaches Score_Needed_To_Unlock_FreeRide.
+/// A group of levels. Season 0 is the tutorial; the season after it unlocks when the tutorial is
+/// finished, any other when the previous one has scored PointsToUnlock. Its free ride unlocks when
+/// the total score reaches Score_Needed_To_Unlock_FreeRide.
 /// </summary>
 public class Season : MonoBehaviour, IComparable<Season>
 {
@@ -50,6 +51,8 @@ public class Season : MonoBehaviour, IComparable<Season>
 			if (index <= 0)
 				return true;
 			Season previous = all[index - 1];
+			if (previous.tutorial)
+				return SingletonBehaviour<GooglePlayServicesController>.Instance.Unlocked(PluginsConfiguration.Achievements.finishTutorial);
 			return previous.Availabe && previous.TopScore >= PointsToUnlock;
 		}
 	}
