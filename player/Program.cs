@@ -179,11 +179,18 @@ static class Program
         }
         shown.AddRange(Tappable().ConvertAll(delegate(BoxCollider c) { return (Component)c; }));
         shown.Sort(ReadingOrder);
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (Component c in shown)
         {
             TextMesh label = c.GetComponent<TextMesh>();
             string text = label == null ? string.Empty : Clean(label.text);
-            if (c is BoxCollider) screen.AppendLine("  [" + c.name + "]" + (text.Length > 0 ? " " + text : string.Empty));
+            string name = c.name;
+            if (c is BoxCollider && Find(name + ":2") != null)
+            {
+                seen[name] = seen.ContainsKey(name) ? seen[name] + 1 : 1;
+                name += ":" + seen[name];
+            }
+            if (c is BoxCollider) screen.AppendLine("  [" + name + "]" + (text.Length > 0 ? " " + text : string.Empty));
             else screen.AppendLine("  " + text);
         }
         if (CameraManager.instance.enabled) screen.AppendLine(CarState());
@@ -193,8 +200,9 @@ static class Program
     static string RaceState()
     {
         Timer timer = SingletonBehaviour<Timer>.Instance;
-        string time = timer == null ? "over" : SingletonBehaviour<GameplayManager>.Instance.type == GameplayManager.GameplayMode.FREE_RIDE ? "free ride" : ((1 - timer.time) * timer.time_for_gameplay).ToString("F0") + " s left";
+        string time = timer == null ? "over" : SingletonBehaviour<GameplayManager>.Instance.type == GameplayManager.GameplayMode.FREE_RIDE ? "free ride" : Mathf.Max(0, (1 - timer.time) * timer.time_for_gameplay).ToString("F0") + " s left";
         return " | " + time + " | speed " + CurrentCar.carControl.forwardSpeed.ToString("F0")
+            + " | drift " + DriftOutput.currentDriftPoint.ToString("F2") + " spin " + DriftOutput.currentSpinPoint.ToString("F2")
             + " | checkpoints " + UnityEngine.Object.FindObjectsOfType(typeof(Spoot)).Length
             + " | HUD arrows " + UnityEngine.Object.FindObjectsOfType(typeof(SpootArrowOnHud)).Length
             + (Time.timeScale < 0.01f ? " | paused" : Time.timeScale < 1 ? " | bullet time" : string.Empty);

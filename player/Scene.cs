@@ -161,7 +161,7 @@ static class Scene
         bloom.Vinete_MainMenu = Obj("VignetteMenu", bloom.transform);
 
         TouchSteering steering = Obj("TouchSteering", camObj.transform).AddComponent<TouchSteering>();
-        GuiManager gui = Obj("Hud", steering.transform).AddComponent<GuiManager>();
+        GuiManager gui = Obj("Hud", steering.transform, 0, 0, 2).AddComponent<GuiManager>();
         Transform hud = gui.transform;
         GameObject gas = Button<MenuButton>("Gas", hud, 1.7f, -0.8f, "GAS", 0.5f).gameObject;
         gas.tag = "gasPedal";
@@ -639,7 +639,7 @@ static class Scene
                 level.id = l;
                 level.type = s == 0 ? LevelType.Tutorial : LevelType.DriftBurner;
                 level.scoreNeeded = scoreNeeded[s][l];
-                level.stars = new int[] { 10 + 10 * l, 25 + 15 * l, 50 + 25 * l };
+                level.stars = new int[] { 5 + 5 * l, 15 + 5 * l, 30 + 10 * l };
                 level.revenue = new int[] { 100, 200, 400 };
                 level.DriftBurnerSpootCount = 3;
                 level.startPoint = Obj("Start", level.transform).transform;

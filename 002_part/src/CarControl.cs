@@ -21,7 +21,7 @@ public class CarControl : MonoBehaviour
 
 	public float wheelBase = 2.5f;
 	public float acceleration = 6f;
-	public float topSpeed = 30f;
+	public float topSpeed = 50f;
 
 	public float forwardSpeed;
 
@@ -39,32 +39,34 @@ public class CarControl : MonoBehaviour
 	{
 		float dt = Time.deltaTime;
 		Vector3 local = transform.InverseTransformDirection(rigidbody.velocity);
-		local.y = 0;
 
-		local.z += gasInput * motorMax * acceleration * dt;
-		local.z = Mathf.Clamp(local.z, -topSpeed / 4, topSpeed * motorMax / 2);
-		float brake = Mathf.Max(brakeInput, handBrakeInput * 0.3f) * brakeForceFactor * dt;
-		local.z = Mathf.MoveTowards(local.z, 0, brake);
-
-		// The rear lets go under the hand brake; negative camber adds grip to the front.
+		// The body turns while the speed keeps its direction, so the car slides. The grip, mostly
+		// at the rear, which the hand brake frees, turns the speed back toward the heading; the
+		// slide costs speed.
 		float rearGrip = rearSidewaysGrip * (1 - 0.8f * handBrakeInput);
 		float frontGrip = frontSidewaysGrip * (1 + 0.1f * Negatyw);
-		float grip = (frontGrip + rearGrip) * 2;
-		float slide = Mathf.Abs(local.x);
-		local.x = Mathf.Lerp(local.x, 0, grip * dt * 2);
+		float direction = local.z < 0 ? -1 : 1;
+		float speed = Mathf.Sqrt(local.x * local.x + local.z * local.z);
+		float slip = Mathf.Atan2(local.x, Mathf.Abs(local.z));
+		slip = Mathf.Lerp(slip, 0, (frontGrip + 8 * rearGrip) * 3 * dt);
+		speed = Mathf.MoveTowards(speed, 0, Mathf.Abs(Mathf.Sin(slip)) * 4 * dt);
+		local = new Vector3(speed * Mathf.Sin(slip), 0, direction * speed * Mathf.Cos(slip));
 
-		// Yaw follows the front wheels; a loose rear adds to it, so the car swings out.
-		float wanted = local.z * Mathf.Sin(steerInput * steerMax * Mathf.Deg2Rad) / wheelBase;
-		float yaw = Mathf.Lerp(rigidbody.angularVelocity.y, wanted * (1 + (1 - rearGrip / (rearSidewaysGrip + 0.001f))), (frontGrip + rearGrip) * dt * 4);
+		// Motor, brakes and rolling resistance act along the car.
+		local.z += gasInput * motorMax * acceleration * dt;
+		local.z = Mathf.Clamp(local.z, -topSpeed / 4, topSpeed * motorMax / 2);
+		float brake = (brakeInput + 0.3f * handBrakeInput) * brakeForceFactor + (gasInput == 0 ? 1 : 0);
+		local.z = Mathf.MoveTowards(local.z, 0, brake * dt);
 
-		// The swing throws the rear sideways.
-		local.x -= yaw * (1 - rearGrip) * dt * Mathf.Abs(local.z) * 0.5f;
+		// The front wheels turn the car within what the grip holds; a free rear swings further.
+		float maxYaw = (frontGrip + rearGrip) * 2 * (1 + handBrakeInput);
+		float yaw = Mathf.Clamp(local.z * Mathf.Sin(steerInput * steerMax * Mathf.Deg2Rad) / wheelBase, -maxYaw, maxYaw);
 
 		forwardSpeed = local.z;
 		rigidbody.velocity = transform.TransformDirection(local);
-		rigidbody.angularVelocity = new Vector3(0, yaw, 0);
+		rigidbody.angularVelocity = new Vector3(0, Mathf.Lerp(rigidbody.angularVelocity.y, yaw, 5 * dt), 0);
 
 		if (SingletonBehaviour<GameplayManager>.Instance.gameplayOn)
-			SingletonBehaviour<TiresManager>.Instance.Use(slide);
+			SingletonBehaviour<TiresManager>.Instance.Use(Mathf.Clamp01(Mathf.Abs(local.x) / 10));
 	}
 }
