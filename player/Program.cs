@@ -194,12 +194,27 @@ static class Program
             else screen.AppendLine("  " + text);
         }
         if (CameraManager.instance.enabled) screen.AppendLine(CarState());
+        string overlays = Overlays();
+        if (overlays.Length > 0) screen.AppendLine("shown over the game since the last look:" + overlays);
         Console.Write(screen.ToString());
+    }
+
+    static int interstitials, moreGames, boardViews, achievementViews;
+
+    // What the advert and Play Games views would have drawn over the game.
+    static string Overlays()
+    {
+        StringBuilder seen = new StringBuilder();
+        for (; interstitials < Upsight.shown.Count; interstitials++) seen.Append(" | interstitial advert " + Upsight.shown[interstitials]);
+        for (; moreGames < Chartboost.moreAppsShown; moreGames++) seen.Append(" | more games advert");
+        for (; boardViews < PlayGames.leaderboardsShown; boardViews++) seen.Append(" | leaderboards: " + PlayGames.scores.Count + " boards with a score");
+        for (; achievementViews < PlayGames.achievementsShown; achievementViews++) seen.Append(" | achievements: " + PlayGames.achievements.Count + " unlocked");
+        return seen.ToString();
     }
 
     static string RaceState()
     {
-        Timer timer = SingletonBehaviour<Timer>.Instance;
+        Timer timer = (Timer)UnityEngine.Object.FindObjectOfType(typeof(Timer));
         string time = timer == null ? "over" : SingletonBehaviour<GameplayManager>.Instance.type == GameplayManager.GameplayMode.FREE_RIDE ? "free ride" : Mathf.Max(0, (1 - timer.time) * timer.time_for_gameplay).ToString("F0") + " s left";
         return " | " + time + " | speed " + CurrentCar.carControl.forwardSpeed.ToString("F0")
             + " | drift " + DriftOutput.currentDriftPoint.ToString("F2") + " spin " + DriftOutput.currentSpinPoint.ToString("F2")
