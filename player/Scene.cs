@@ -503,24 +503,23 @@ static class Scene
         }
         rims.RimsDimeter = new List<float> { 0.8f, 0.85f, 0.9f, 0.95f, 1f };
         string[][] groups = { new string[] { "Classic", "Spokes" }, new string[] { "Star", "Mesh", "Racing" } };
-        int id = 0;
         for (int g = 0; g < groups.Length; g++)
         {
             RimsGroup group = new RimsGroup();
             group.id_prefs = group.id_menu = g;
             group.default_item = true;
             group.price = 0;
-            foreach (string name in groups[g])
+            // A rim's id is its place in its group: RimsContainer loads it as that.
+            for (int id = 0; id < groups[g].Length; id++)
             {
                 Rim rim = new Rim();
-                rim.rim = Obj(name, prefabs);
+                rim.rim = Obj(groups[g][id], prefabs);
                 Shape(rim.rim, "Steel");
                 rim.id_prefs = rim.id_menu = id;
-                rim.price = 500 + 250 * id;
-                rim.default_item = id == 0;
+                rim.price = 500 + 500 * g + 250 * id;
+                rim.default_item = g == 0 && id == 0;
                 group.objects_in_group.Add(rim);
                 rims.rims.Add(rim);
-                id++;
             }
             rims.groupe_of_rims.Add(group);
         }
@@ -639,7 +638,7 @@ static class Scene
                 level.id = l;
                 level.type = s == 0 ? LevelType.Tutorial : LevelType.DriftBurner;
                 level.scoreNeeded = scoreNeeded[s][l];
-                level.stars = new int[] { 5 + 5 * l, 15 + 5 * l, 30 + 10 * l };
+                level.stars = new int[] { 2 + 3 * l, 8 + 4 * l, 20 + 10 * l };
                 level.revenue = new int[] { 100, 200, 400 };
                 level.DriftBurnerSpootCount = 3;
                 level.startPoint = Obj("Start", level.transform).transform;

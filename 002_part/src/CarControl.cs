@@ -59,7 +59,7 @@ public class CarControl : MonoBehaviour
 		local.z = Mathf.MoveTowards(local.z, 0, brake * dt);
 
 		// The front wheels turn the car within what the grip holds; a free rear swings further.
-		float maxYaw = (frontGrip + rearGrip) * 2 * (1 + handBrakeInput);
+		float maxYaw = (frontGrip + rearGrip) * 2 * (1 + 2 * handBrakeInput);
 		float yaw = Mathf.Clamp(local.z * Mathf.Sin(steerInput * steerMax * Mathf.Deg2Rad) / wheelBase, -maxYaw, maxYaw);
 
 		forwardSpeed = local.z;
