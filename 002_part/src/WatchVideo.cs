@@ -58,8 +58,8 @@ public class WatchVideo : MonoBehaviour
 	
 	public void OnDisable()
 	{
-		// Removes only the handlers that OnTouch added, so rewards are not delivered to a disabled
-		// button.
+		// Removes only the handlers that OnTouch added, so a reward is delivered once, and never to
+		// a disabled button.
 		if(delegate_added)
 		{
 			SingletonBehaviour<VideoAdsController>.Instance.OnVideoAdWatched-=OnSucces;
@@ -81,6 +81,7 @@ public class WatchVideo : MonoBehaviour
 	
 	public void OnSucces()
 	{
+		OnDisable();
 		if(OnLoadingObject!=null)OnLoadingObject.SetActive(false);
 		DefaultObject.SetActive(false);
 		OnSuccessObject.SetActive(true);
@@ -95,6 +96,7 @@ public class WatchVideo : MonoBehaviour
 	
 	public void OnFailure()
 	{
+		OnDisable();
 		if(OnLoadingObject!=null)OnLoadingObject.SetActive(false);
 		DefaultObject.SetActive(false);
 		OnSuccessObject.SetActive(false);
@@ -106,7 +108,7 @@ public class WatchVideo : MonoBehaviour
 	
 	void OnTouch()
 	{
-		// Subscribes on each touch; OnDisable removes the handlers again.
+		// Subscribes on each touch; the answer, or OnDisable, removes the handlers again.
 		SingletonBehaviour<VideoAdsController>.Instance.OnVideoAdWatched+=OnSucces;
 		SingletonBehaviour<VideoAdsController>.Instance.OnVideoAdFailure+=OnFailure;
 		delegate_added =true;
