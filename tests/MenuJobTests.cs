@@ -87,4 +87,15 @@ public class MenuJobTests
         Assert.Contains("FRONTGRIP\n  0.64", game.Screen(1));
         Assert.Contains("MOTOR\n  1.20", game.Screen(1));
     }
+
+    [Fact]
+    public void NextAndPreviousWrapAndBackRetracesTheMenus()
+    {
+        Game game = new Game().Play("tap GarageButton", "tap PreviousCar", "screen", "tap NextCar", "screen",
+            "tap CustomizeButton", "tap Back", "screen", "tap TuningButton", "tap Back", "tap Back", "screen");
+        Assert.Contains("car: Super", game.Screen(0));
+        Assert.Contains("car: Hatch", game.Screen(1));
+        Assert.StartsWith("menu: Garage", game.Screen(2));
+        Assert.StartsWith("menu: MainMenu", game.Screen(3));
+    }
 }

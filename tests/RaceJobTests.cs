@@ -124,4 +124,14 @@ public class RaceJobTests
         Assert.Equal("1100", game.Saved("cash"));
         Assert.Equal("6", game.Saved("leaderboards1.0"));
     }
+
+    [Fact]
+    public void EachCheckpointCollectedIsReplacedAndGivesTime()
+    {
+        Game driven = new Game(tutorialDone).Play(Then(toSeasonOne, "tap Go", "hold Gas 7", "wait 2", "screen"));
+        Game parked = new Game(tutorialDone).Play(Then(toSeasonOne, "tap Go", "wait 9", "screen"));
+        Assert.Contains("25 s left", driven.Last);
+        Assert.Contains("19 s left", parked.Last);
+        Assert.Contains("HUD arrows 3", driven.Last);
+    }
 }
