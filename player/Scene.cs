@@ -206,7 +206,6 @@ static class Scene
         Shape(timer, "Timer");
         timer.AddComponent<MeshSpoot>();
         timer.AddComponent<Timer>();
-        GameObject tutorialHelp = Label("TutorialHelp", hud, 0, 0.4f, "COLLECT EVERY CHECKPOINT").gameObject;
 
         GameObject pause = Hidden("PauseMenu", steering.transform, 0, 0, 2);
         Label("Paused", pause.transform, 0, 0.5f, "PAUSED");
@@ -232,7 +231,6 @@ static class Scene
         gameplay.EndGame = endGame;
         gameplay.EndGameIfTutorial = endTutorial;
         gameplay.Gui = gui.gameObject;
-        gameplay.Tutorial = tutorialHelp;
         gameplay.PauseMenu = pause;
         Obj("LeaderBoards", managers).AddComponent<LeaderBoards>();
         GameplayScore gameplayScore = Obj("GameplayScore", managers).AddComponent<GameplayScore>();
@@ -282,6 +280,7 @@ static class Scene
         Transform tuningPanel = panel;
         CameraMenuParametrs tutorial = Menu("TutorialScreens", 5, out panel);
         Transform tutorialPanel = panel;
+        gameplay.Tutorial = panel.gameObject;
         CameraMenuParametrs options = Menu("Options", 6, out panel);
         Transform optionsPanel = panel;
         CameraMenuParametrs shop = Menu("ShopMenu", 7, out panel);

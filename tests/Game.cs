@@ -31,7 +31,7 @@ public class Game
             System.Threading.Tasks.Task<string> errors = p.StandardError.ReadToEndAsync();
             output = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
-            Assert.Equal(string.Empty, errors.Result);
+            Assert.DoesNotContain("ERROR", errors.Result);
         }
         screens = output.Split(new string[] { "> screen\n" }, StringSplitOptions.None).Skip(1)
             .Select(s => s.Substring(0, s.IndexOf("\n> ") < 0 ? s.Length : s.IndexOf("\n> "))).ToList();

@@ -206,11 +206,9 @@ namespace UnityEngine
 
     public static class Debug
     {
-        // Where the log goes; the player keeps it off the screen unless asked.
-        public static System.IO.TextWriter log = Console.Error;
-        public static bool quiet = true;
-        public static void Log(object message) { if (!quiet) log.WriteLine(message); }
-        public static void LogError(object message) { log.WriteLine("ERROR: " + message); }
+        // The log goes to standard error, apart from the screen.
+        public static void Log(object message) { Console.Error.WriteLine(message); }
+        public static void LogError(object message) { Console.Error.WriteLine("ERROR: " + message); }
         // There is no renderer: lines are not drawn.
         public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
