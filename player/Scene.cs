@@ -72,15 +72,19 @@ static class Scene
     }
 
     // A menu view: a camera pose far from the tracks, with its panel 5 units in front of it.
-    static CameraMenuParametrs Menu(string name, int id, out Transform panel)
+    static CameraMenuParametrs Menu(string name, int id)
     {
         GameObject pose = Obj(name, root, id * 100, 0, -1000);
         CameraMenuParametrs p = pose.AddComponent<CameraMenuParametrs>();
         p.id = id;
         menus.Add(p);
-        panel = Obj(name + "Panel", pose.transform, 0, 0, 5).transform;
-        panel.gameObject.AddComponent<ShowHideInMenu>();
+        Obj(name + "Panel", pose.transform, 0, 0, 5).AddComponent<ShowHideInMenu>();
         return p;
+    }
+
+    static Transform PanelOf(CameraMenuParametrs menu)
+    {
+        return menu.transform.Find(menu.name + "Panel");
     }
 
     // Content whose scripts read the loaded level or car: it wakes the first time its menu shows.
@@ -268,25 +272,18 @@ static class Scene
         MainMenuManager mainMenu = Obj("MainMenuManager", root).AddComponent<MainMenuManager>();
 
         // The menus.
-        Transform panel;
-        CameraMenuParametrs home = Menu("MainMenu", 0, out panel);
-        CameraMenuParametrs levelChoose = Menu("LevelChoose", 1, out panel);
-        Transform levelPanel = panel;
-        CameraMenuParametrs garage = Menu("Garage", 2, out panel);
-        Transform garagePanel = panel;
-        CameraMenuParametrs customize = Menu("Customize", 3, out panel);
-        Transform customizePanel = panel;
-        CameraMenuParametrs tuning = Menu("Tuning", 4, out panel);
-        Transform tuningPanel = panel;
-        CameraMenuParametrs tutorial = Menu("TutorialScreens", 5, out panel);
-        Transform tutorialPanel = panel;
-        gameplay.Tutorial = panel.gameObject;
-        CameraMenuParametrs options = Menu("Options", 6, out panel);
-        Transform optionsPanel = panel;
-        CameraMenuParametrs shop = Menu("ShopMenu", 7, out panel);
-        Transform shopPanel = panel;
-        CameraMenuParametrs summary = Menu("Summary", 8, out panel);
-        Transform summaryPanel = panel;
+        CameraMenuParametrs home = Menu("MainMenu", 0);
+        CameraMenuParametrs levelChoose = Menu("LevelChoose", 1);
+        CameraMenuParametrs garage = Menu("Garage", 2);
+        CameraMenuParametrs customize = Menu("Customize", 3);
+        CameraMenuParametrs tuning = Menu("Tuning", 4);
+        CameraMenuParametrs tutorial = Menu("TutorialScreens", 5);
+        CameraMenuParametrs options = Menu("Options", 6);
+        CameraMenuParametrs shop = Menu("ShopMenu", 7);
+        CameraMenuParametrs summary = Menu("Summary", 8);
+        Transform garagePanel = PanelOf(garage), customizePanel = PanelOf(customize), tutorialPanel = PanelOf(tutorial);
+        Transform optionsPanel = PanelOf(options), shopPanel = PanelOf(shop);
+        gameplay.Tutorial = tutorialPanel.gameObject;
 
         cameraManager.main_menu_home = home.transform;
         cameraManager.tutorial = tutorial;
@@ -299,7 +296,7 @@ static class Scene
         }
 
         // Main menu.
-        panel = home.transform.Find("MainMenuPanel");
+        Transform panel = PanelOf(home);
         mainMenu.MainMenu = panel.gameObject;
         mainMenu.StartMenu = home;
         Label("Title", panel, 0, 2.6f, "DRIFT");
@@ -345,7 +342,7 @@ static class Scene
         MenuLink("CloseOffer", offer.transform, 1.4f, 0, "CLOSE", home);
         notification.offerWindow = offer;
 
-        BuildLevelChoose(levelPanel, levels, tutorial);
+        BuildLevelChoose(PanelOf(levelChoose), levels, tutorial);
 
         // Garage: choose a car.
         Cash(garagePanel, -3.5f, 2.2f);
@@ -389,7 +386,7 @@ static class Scene
         BackTo(customizePanel, true);
 
         // Tuning: one row per stat.
-        Transform tuningContent = Anchored(tuningPanel);
+        Transform tuningContent = Anchored(PanelOf(tuning));
         CarStatEnum[] stats = { CarStatEnum.FrontGrip, CarStatEnum.RearGrip, CarStatEnum.Brakes, CarStatEnum.NegativeComber, CarStatEnum.SteerMax, CarStatEnum.Motor };
         for (int i = 0; i < stats.Length; i++)
         {
@@ -404,7 +401,7 @@ static class Scene
             row.plus = Button<ButtonWithDelegate>(stats[i] + "+", row.transform, 3, 0, "+", 0.5f);
         }
         Button<ResetCarParametrsButton>("ResetTuning", tuningContent, 3.5f, -2.5f, "RESET");
-        BackTo(tuningPanel, false);
+        BackTo(PanelOf(tuning), false);
 
         // Tutorial screens.
         Label("TutorialText1", tutorialPanel, 0, 1.6f, "HOLD GAS TO DRIVE, STEER WITH TILT OR BUTTONS");
@@ -447,7 +444,7 @@ static class Scene
         Video("VideoBulletTime", shopPanel, 2.5f, -2.0f, WatchVideo.VideoEarnType.BULLET_TIME, "+100 BULLET TIME");
         BackTo(shopPanel, false);
 
-        BuildSummary(summary, summaryPanel, levelChoose);
+        BuildSummary(summary, PanelOf(summary), levelChoose);
 
         sceneRoot.SetActive(true);
     }
