@@ -233,51 +233,14 @@ namespace UnityEngine
 
     public enum TextureFormat { RGB24 }
 
-    // Holds blank pixels: there is no renderer to read from.
+    // Holds blank pixels: there is no renderer to read from. BigGustave writes the PNG.
     public class Texture2D : Object
     {
         readonly int width, height;
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) { this.width = width; this.height = height; }
         public void ReadPixels(Rect source, int x, int y) { }
         public void Apply() { }
-
-        public byte[] EncodeToPNG()
-        {
-            System.IO.MemoryStream raw = new System.IO.MemoryStream();
-            using (System.IO.Compression.ZLibStream z = new System.IO.Compression.ZLibStream(raw, System.IO.Compression.CompressionLevel.Fastest, true))
-            {
-                byte[] row = new byte[1 + width * 3];
-                for (int i = 0; i < height; i++) z.Write(row, 0, row.Length);
-            }
-            System.IO.MemoryStream png = new System.IO.MemoryStream();
-            png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, 0, 8);
-            byte[] header = new byte[13];
-            BigEndian(header, 0, (uint)width);
-            BigEndian(header, 4, (uint)height);
-            header[8] = 8; header[9] = 2;
-            Chunk(png, "IHDR", header);
-            Chunk(png, "IDAT", raw.ToArray());
-            Chunk(png, "IEND", new byte[0]);
-            return png.ToArray();
-        }
-
-        static void BigEndian(byte[] b, int at, uint v) { b[at] = (byte)(v >> 24); b[at + 1] = (byte)(v >> 16); b[at + 2] = (byte)(v >> 8); b[at + 3] = (byte)v; }
-
-        static void Chunk(System.IO.Stream s, string type, byte[] data)
-        {
-            byte[] b = new byte[12 + data.Length];
-            BigEndian(b, 0, (uint)data.Length);
-            for (int i = 0; i < 4; i++) b[4 + i] = (byte)type[i];
-            Array.Copy(data, 0, b, 8, data.Length);
-            uint crc = 0xFFFFFFFF;
-            for (int i = 4; i < 8 + data.Length; i++)
-            {
-                crc ^= b[i];
-                for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-            }
-            BigEndian(b, 8 + data.Length, ~crc);
-            s.Write(b, 0, b.Length);
-        }
+        public byte[] EncodeToPNG() { return BigGustave.PngBuilder.Create(width, height, false).Save(); }
     }
 
     public class WWWForm
