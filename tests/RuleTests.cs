@@ -168,8 +168,13 @@ public class LeaderBoardRules
     {
         LevelsManager.SetupLevel(world.level);
         LeaderBoards boards = SingletonBehaviour<LeaderBoards>.Instance;
+        PlayGames.Authenticate(delegate(bool signedIn) { });
+        World.Frames(1);
+        string oneStar = PluginsConfiguration.googleAchievements[PluginsConfiguration.Achievements.get1Star];
         Assert.Equal(0, boards.Stars(9));
+        Assert.DoesNotContain(oneStar, PlayGames.achievements);
         Assert.Equal(1, boards.Stars(10));
+        Assert.Contains(oneStar, PlayGames.achievements);
         Assert.Equal(2, boards.Stars(29));
         Assert.Equal(3, boards.Stars(31));
     }
@@ -183,6 +188,7 @@ public class LeaderBoardRules
         Assert.Equal(300 + 2, Race(20, 0));
         Assert.Equal(300, boards.dealBonus);
         Assert.Equal(20, boards.TopScoreForLevel());
+        Assert.Equal(20, PlayGames.scores[PluginsConfiguration.googleLeaderboards[PluginsConfiguration.Leaderboards.season01Score]]);
         Assert.Equal(50 + 2, Race(25, 0));
         Assert.Equal(0, boards.dealBonus);
         Assert.Equal(1, Race(15, 0));
