@@ -292,3 +292,26 @@ public class ServiceRules
         ShowBonus.UpdateBonusObjects = null;
     }
 }
+
+[Collection("world")]
+public class CheckpointRules
+{
+    [Fact]
+    public void UnsortedDummiesAreDrawnNearThePreviousOne()
+    {
+        GameObject holder = new GameObject("Dummies");
+        holder.SetActive(false);
+        DummiesForSpoots dummies = holder.AddComponent<DummiesForSpoots>();
+        foreach (float z in new float[] { 0, 10, 1000 })
+        {
+            GameObject dummy = new GameObject("Dummy" + z);
+            dummy.tag = "dummy";
+            dummy.transform.parent = holder.transform;
+            dummy.transform.position = new Vector3(0, 0, z);
+        }
+        holder.SetActive(true);
+        dummies.previous = dummies.unsortedListOfDummies[0];
+        for (int i = 0; i < 30; i++)
+            Assert.True(dummies.GetDummy().position.z < 100);
+    }
+}
