@@ -111,8 +111,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity, centerOfMass;
-        public float mass = 1f, drag, angularDrag = 0.05f;
-        public bool isKinematic;
+        public float mass = 1f;
         Vector3 force, torque;
 
         public void AddForce(Vector3 f) { force += f; }
@@ -120,16 +119,11 @@ namespace UnityEngine
 
         internal void Integrate(float dt)
         {
-            if (!isKinematic)
-            {
-                velocity += force / mass * dt;
-                angularVelocity += torque / mass * dt;
-                velocity *= Mathf.Clamp01(1 - drag * dt);
-                angularVelocity *= Mathf.Clamp01(1 - angularDrag * dt);
-                transform.position += velocity * dt;
-                float w = angularVelocity.magnitude;
-                if (w > 1e-6f) transform.rotation = Quaternion.AngleAxis(w * dt * Mathf.Rad2Deg, angularVelocity / w) * transform.rotation;
-            }
+            velocity += force / mass * dt;
+            angularVelocity += torque / mass * dt;
+            transform.position += velocity * dt;
+            float w = angularVelocity.magnitude;
+            if (w > 1e-6f) transform.rotation = Quaternion.AngleAxis(w * dt * Mathf.Rad2Deg, angularVelocity / w) * transform.rotation;
             force = Vector3.zero;
             torque = Vector3.zero;
         }
@@ -152,7 +146,6 @@ namespace UnityEngine
             textureScales = new Dictionary<string, Vector2>(source.textureScales);
         }
         public void SetColor(string property, Color c) { colors[property] = c; if (property == "_Color") color = c; }
-        public Color GetColor(string property) { Color c; return property == "_Color" ? color : colors.TryGetValue(property, out c) ? c : Color.white; }
         public void SetMatrix(string property, Matrix4x4 m) { matrices[property] = m; }
         public void SetTextureScale(string property, Vector2 s) { textureScales[property] = s; }
     }
@@ -210,20 +203,17 @@ namespace UnityEngine
         public TextAlignment alignment;
     }
 
+    // Nothing is heard.
     public class AudioSource : Behaviour
     {
-        public float pitch = 1f, volume = 1f;
+        public float pitch = 1f;
         public bool mute;
-        public int timesPlayed;
-        public bool isPlaying { get { return timesPlayed > 0; } }
-        public void Play() { timesPlayed++; }
-        public void Stop() { timesPlayed = 0; }
+        public void Play() { }
     }
 
     public class ParticleEmitter : Component
     {
         public float minEmission, maxEmission, minEnergy, maxEnergy;
-        public bool emit;
     }
 
     public class ParticleAnimator : Component

@@ -20,7 +20,6 @@ namespace UnityEngine
         // Seconds of real time that one frame takes; runs repeat because it is fixed.
         public static float frameTime = 1f / 30f;
         public static bool quit;
-        public static int frameCount;
 
         internal static void Register(Component c)
         {
@@ -116,7 +115,6 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            frameCount++;
             Time.realtimeSinceStartup += frameTime;
             Time.deltaTime = frameTime * Time.timeScale;
             Time.time += Time.deltaTime;

@@ -48,7 +48,6 @@ namespace UnityEngine
         }
 
         public static Touch[] touches { get { return _touches; } }
-        public static int touchCount { get { return _touches.Length; } }
         public static bool GetKey(KeyCode k) { return keysNow.Contains(k); }
         public static bool GetKeyUp(KeyCode k) { return keysBefore.Contains(k) && !keysNow.Contains(k); }
     }
