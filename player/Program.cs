@@ -236,6 +236,7 @@ static class Program
             + " | rims " + (rim == null ? "none" : rim.name.Replace("(Clone)", string.Empty) + " " + rim.GetComponent<Renderer>().sharedMaterial.name)
             + " | wheels " + visual.MeshFL.GetComponent<MeshFilter>().mesh.name
             + " | body kit " + string.Join(",", parts.ToArray())
-            + " | lights " + (CurrentCar.transform.Find("BackLights").gameObject.activeSelf ? "on" : "off");
+            + " | lights " + (CurrentCar.transform.Find("BackLights").gameObject.activeSelf ? "on" : "off")
+            + " | turn " + CurrentCar.transform.parent.localEulerAngles.y.ToString("F0") + " | zoom " + CurrentCar.transform.parent.localScale.x.ToString("F2");
     }
 }

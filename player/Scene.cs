@@ -354,6 +354,7 @@ static class Scene
         previousCar.type = ItemType.CAR;
         previousCar.selectType = SelectType.PREVIOUS;
         previousCar.buyListener = buyCar;
+        nextCar.toHideAlways = previousCar.toHideAlways = new GameObject[] { buyCar.gameObject };
         MenuLink("CustomizeButton", garagePanel, 0, 1.4f, "CUSTOMIZE", customize);
         MenuLink("TuningButton", garagePanel, 0, 0.8f, "TUNING", tuning);
         SwitchRearFrontView view = Button<SwitchRearFrontView>("RearFront", garagePanel, 3.5f, -2.5f, "FRONT");
@@ -361,6 +362,11 @@ static class Scene
         view.camera = garage.transform;
         view.front_camera = Obj("GarageFront", root, 200, 0, -1000).transform;
         view.back_camera = Obj("GarageRear", root, 200, 0, -1010).transform;
+        RotateOnTouch turntable = root.Find("Cars").gameObject.AddComponent<RotateOnTouch>();
+        turntable.btn_left = Button<ButtonWithDelegate>("TurnLeft", garagePanel, -3.5f, -0.6f, "< TURN");
+        turntable.btn_rigth = Button<ButtonWithDelegate>("TurnRight", garagePanel, 3.5f, -0.6f, "TURN >");
+        turntable.btn_zoom_in = Button<ButtonWithDelegate>("ZoomIn", garagePanel, -3.5f, -1.2f, "ZOOM IN");
+        turntable.btn_zoom_out = Button<ButtonWithDelegate>("ZoomOut", garagePanel, 3.5f, -1.2f, "ZOOM OUT");
         BackTo(garagePanel, true);
 
         // Customize: paint, rims, rim colour, wheel size, upgrades.
@@ -382,6 +388,7 @@ static class Scene
             next.buyListener = previous.buyListener = buyPart;
             previous.selectType = SelectType.PREVIOUS;
             category.toShow = new GameObject[] { next.gameObject, previous.gameObject };
+            category.toHideAlways = new GameObject[] { buyPart.gameObject };
         }
         BackTo(customizePanel, true);
 
@@ -534,12 +541,12 @@ static class Scene
 
     static void BuildCars()
     {
-        CarsContainer container = Obj("Cars", root).AddComponent<CarsContainer>();
+        CarsContainer container = Obj("Cars", root, 0, 0, -2000).AddComponent<CarsContainer>();
         string[] names = { "Hatch", "Coupe", "Muscle", "Super" };
         int[] prices = { 0, 3000, 6000, 12000 };
         for (int i = 0; i < names.Length; i++)
         {
-            GameObject go = Obj(names[i], container.transform, 0, 0, -2000);
+            GameObject go = Obj(names[i], container.transform);
             Rigidbody body = go.AddComponent<Rigidbody>();
             body.mass = 1000;
             CarParametrs parameters = go.AddComponent<CarParametrs>();

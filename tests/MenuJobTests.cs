@@ -35,8 +35,9 @@ public class MenuJobTests
     public void TheChosenCarIsKept()
     {
         Game game = new Game("pos_car_-1_1=1");
-        game.Play("tap GarageButton", "tap NextCar", "screen");
+        game.Play("tap GarageButton", "tap NextCar", "hold TurnLeft 1", "hold ZoomIn 0.5", "screen");
         Assert.Contains("car: Coupe", game.Last);
+        Assert.Contains("| turn 60 | zoom 0.91", game.Last);
         Assert.DoesNotContain("[BuyCar]", game.Last);
         game.Play("screen");
         Assert.Contains("car: Coupe", game.Last);
@@ -51,7 +52,7 @@ public class MenuJobTests
             "tap Rims", "tap RimsNext", "tap RimsNext", "tap BuyPart",
             "tap RimColour", "tap RimColourPrevious", "tap BuyPart",
             "tap WheelSize", "tap WheelSizeNext",
-            "tap Upgrade", "tap UpgradeNext", "tap BuyPart", "screen");
+            "tap Upgrade", "tap UpgradeNext", "tap BuyPart", "tap Back", "tap NextCar", "tap Back", "screen");
         string car = "car: Hatch | paint Red | rims Star Chrome | wheels 15in | body kit Spoiler";
         Assert.Contains(car, game.Last);
         game.Play("screen");
@@ -62,12 +63,15 @@ public class MenuJobTests
     public void BuyingTakesCashAndIsRefusedWhenShort()
     {
         Game game = new Game();
-        game.Play("tap GarageButton", "tap NextCar", "tap BuyCar", "screen",
-            "tap PreviousCar", "tap CustomizeButton", "tap Paint", "tap PaintNext", "tap BuyPart", "screen");
+        game.Play("tap GarageButton", "tap NextCar", "tap BuyCar", "screen", "tap CustomizeButton", "tap Back", "screen",
+            "tap CustomizeButton", "tap Paint", "tap PaintNext", "tap WheelSize", "screen", "tap Paint", "tap PaintNext", "tap BuyPart", "screen");
         Assert.Contains("NOT ENOUGH CASH", game.Screen(0));
         Assert.Contains("CASH: 1000 $", game.Screen(0));
-        Assert.Contains("CASH: 800 $", game.Screen(1));
-        Assert.DoesNotContain("[BuyPart]", game.Screen(1));
+        Assert.Contains("car: Hatch", game.Screen(1));
+        Assert.DoesNotContain("[BuyCar]", game.Screen(1));
+        Assert.DoesNotContain("[BuyPart]", game.Screen(2));
+        Assert.Contains("CASH: 800 $", game.Screen(3));
+        Assert.DoesNotContain("[BuyPart]", game.Screen(3));
         game.Play("screen");
         Assert.Contains("paint Red", game.Last);
         Assert.Equal("1", game.Saved("pos_carpaint_0_1"));

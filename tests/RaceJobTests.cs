@@ -22,10 +22,11 @@ public class RaceJobTests
     public void LockedSeasonsLevelsAndModesSayWhatUnlocksThem()
     {
         Assert.Contains("TO UNLOCK: Finish tutorial", new Game().Play(Then(toSeasonOne, "screen")).Last);
-        Game game = new Game(tutorialDone).Play(Then(toSeasonOne, "screen", "tap FreeRide", "screen", "tap TimeAttack",
-            "tap Level(Clone):3", "tap Level(Clone):2", "tap NextSeason", "screen", "tap PreviousSeason", "tap Level(Clone):3", "tap Go", "screen"));
+        Game game = new Game(tutorialDone, "seasonc=1", "leaderboards1.1=4").Play("tap Play", "screen", "tap FreeRide", "screen", "tap TimeAttack",
+            "tap Level(Clone):3", "tap Level(Clone):2", "tap NextSeason", "screen", "tap PreviousSeason", "tap Level(Clone):3", "tap Go", "screen");
         Assert.Contains("SEASON 01 – Harbour", game.Screen(0));
-        Assert.Contains("LOCKED", game.Screen(0));
+        Assert.Contains("[FreeRide] FREE RIDE\n  1\n  2\n  LOCKED\n", game.Screen(0));
+        Assert.Contains("  0\n  4\n  STAR REWARDS", game.Screen(0));
         Assert.Contains("[Go]", game.Screen(0));
         Assert.Contains("TO UNLOCK: *120 total score", game.Screen(1));
         Assert.DoesNotContain("[Go]", game.Screen(1));

@@ -116,8 +116,8 @@ public class CarsContainer : SingletonBehaviour<CarsContainer>, IItemsContainer
 	{
 		// The lists must exist before loading, because SetCar walks the sorted list.
 		InicializeLists();
-		LoadCarThatPlayerOwn();
 		SingletonBehaviour<RimsContainer>.Instance.Save();
+		LoadCarThatPlayerOwn();
 		
 		SetCar();
 	}

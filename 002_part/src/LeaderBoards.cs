@@ -31,10 +31,15 @@ public class LeaderBoards : SingletonBehaviour<LeaderBoards>
     /// <summary>
     /// Counts thresholds reached: with stars {100,200,300}, 250 gives 2.
     /// </summary>
-    public int Stars(int score)
+    public int Stars(int score, Level level = null)
     {
 
-        if (LevelsManager.CurrentLevel == null)
+        if (level == null)
+        {
+            level = LevelsManager.CurrentLevel;
+        }
+
+        if (level == null)
         {
 
             return 0;
@@ -46,7 +51,7 @@ public class LeaderBoards : SingletonBehaviour<LeaderBoards>
         for (rStar = 0; rStar < 3; rStar++)
         {
 
-            if (score < LevelsManager.CurrentLevel.stars[rStar])
+            if (score < level.stars[rStar])
             {
 
                 break;
@@ -86,7 +91,7 @@ public class LeaderBoards : SingletonBehaviour<LeaderBoards>
     {
 
 
-        return Stars(TopScoreForLevel(level));
+        return Stars(TopScoreForLevel(level), level);
 
     }
 

@@ -65,9 +65,9 @@ public class MenuController_LevelChoose : MonoBehaviour
 					// Centres the row on Center and places higher ids first. With 5 levels and
 					// delta d, level 0 sits at +2d and level 4 at -2d.
 					chooseLevelPrefab.transform.localPosition = (season.levels.Count - 1 - level.id - (season.levels.Count - 1) / 2.0f) * delta + Center.transform.localPosition;
+					chooseLevelPrefab.level = level;
 					chooseLevelPrefab.gameObject.SetActive(true);
 					
-					chooseLevelPrefab.level = level;
 					levelPanels[season.id].Add(chooseLevelPrefab);
 				}
 				break;
