@@ -169,8 +169,10 @@ static class Scene
         Transform hud = gui.transform;
         GameObject gas = Button<MenuButton>("Gas", hud, 1.7f, -0.8f, "GAS", 0.5f).gameObject;
         gas.tag = "gasPedal";
-        steering.gasMax = Obj("GasMax", gas.transform).transform;
-        steering.gasMin = Obj("GasMin", gas.transform, 0, -0.3f).transform;
+        // The pedal's travel runs from far below it to its top edge, so a touch on it is nearly full
+        // gas; only a touch past the top edge also pulls the hand brake.
+        steering.gasMax = Obj("GasMax", gas.transform, 0, 0.05f).transform;
+        steering.gasMin = Obj("GasMin", gas.transform, 0, -1).transform;
         GameObject handBrake = Button<MenuButton>("HandBrake", hud, 1.1f, -0.8f, "HAND BRAKE", 0.5f).gameObject;
         handBrake.tag = "handBreak";
         GameObject reverse = Button<MenuButton>("Reverse", hud, 1.7f, -0.3f, "REVERSE", 0.5f).gameObject;
@@ -219,7 +221,7 @@ static class Scene
         Label("RaceOver", endGame.transform, 0, 0.5f, "RACE OVER");
         Button<GameplayButton>("Results", endGame.transform, 0, 0, "RESULTS", 0.8f).type = GameplayButtonType.SUMMARY;
         GameObject endTutorial = Hidden("EndTutorial", steering.transform, 0, 0, 2);
-        Label("TutorialDone", endTutorial.transform, 0, 0.5f, "TUTORIAL COMPLETE");
+        Label("TutorialDone", endTutorial.transform, 0, 0.5f, "TUTORIAL OVER");
         Button<GameplayButton>("TutorialResults", endTutorial.transform, 0, 0, "RESULTS", 0.8f).type = GameplayButtonType.SUMMARY;
 
         // Managers and services.
@@ -744,10 +746,15 @@ static class Scene
         results.gameObject.AddComponent<SummaryControler>().OnTimeAtackObject = timeAttack;
         Label("DealBonusLabel", timeAttack.transform, -2, 0.6f, "STAR BONUS");
         Board("DealBonus", timeAttack.transform, 0, 0.6f, LeaderBoardTextType.DEAL);
-        Label("CashEarnedLabel", results, -2, 0, "CASH EARNED");
-        GamplayStaticScoreText cash = Obj("CashEarned", results, 0, 0).AddComponent<GamplayStaticScoreText>();
-        cash.gameObject.AddComponent<TextMesh>();
-        cash.type = GameplayScoreTextType.CASH;
+        GameplayScoreTextType[] scoreTypes = { GameplayScoreTextType.CASH, GameplayScoreTextType.DRIFT, GameplayScoreTextType.SPIN };
+        string[] scoreLabels = { "CASH EARNED", "DRIFT", "SPIN" };
+        for (int i = 0; i < scoreTypes.Length; i++)
+        {
+            Label(scoreTypes[i] + "Label", results, -2, -0.6f * i, scoreLabels[i]);
+            GamplayStaticScoreText score = Obj(scoreTypes[i] + "Score", results, 0, -0.6f * i).AddComponent<GamplayStaticScoreText>();
+            score.gameObject.AddComponent<TextMesh>();
+            score.type = scoreTypes[i];
+        }
         ShowAdvert interstitial = Obj("Interstitial", results).AddComponent<ShowAdvert>();
         interstitial.type = ShowAdvertType.PLAYHAVEN_INTERSTITIAL;
 

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 // Jobs 7 to 13: choosing where to race, the race, the tutorial, pause, bullet time, cameras and the
@@ -48,26 +49,41 @@ public class RaceJobTests
         Assert.Contains("RACE OVER", game.Screen(3));
     }
 
+    static int Speed(string screen)
+    {
+        return int.Parse(Regex.Match(screen, "speed (-?[0-9]+)").Groups[1].Value);
+    }
+
     [Fact]
     public void ButtonSteeringTurnsTheCarAndFreeRideHasNoTimeLimit()
     {
         Game game = new Game(tutorialDone, "control_md=1", "leaderboards1.0=30").Play(Then(toSeasonOne, "tap FreeRide", "tap Go",
-            "hold Gas 3", "hold Gas,Right 1", "screen", "wait 35", "screen"));
-        Assert.DoesNotContain("spin 0.00", Game.Line(game.Screen(0), "race:"));
-        Assert.StartsWith("race: Harbour1 | free ride", game.Screen(1));
-        Assert.DoesNotContain("RACE OVER", game.Screen(1));
+            "hold Gas 2", "screen", "hold Gas,HandBrake,Right 0.5", "screen", "wait 1", "screen", "wait 35", "screen"));
+        Assert.Contains("speed 14 |", game.Screen(0));
+        Assert.DoesNotContain("spin 0.00", Game.Line(game.Screen(1), "race:"));
+        Assert.True(Speed(game.Screen(2)) <= Speed(game.Screen(1)));
+        Assert.StartsWith("race: Harbour1 | free ride", game.Screen(3));
+        Assert.DoesNotContain("RACE OVER", game.Screen(3));
     }
 
     [Fact]
     public void TheTutorialEndsWhenEveryCheckpointIsCollectedAndUnlocksSeasonOne()
     {
-        Game game = new Game().Play("tap Play", "tap Go", "screen", "tap StartTutorial", "hold Gas 8", "screen",
+        Game game = new Game().Play("tap Play", "tap Go", "key Escape", "screen", "tap StartTutorial", "hold Gas 8", "screen",
             "tap TutorialResults", "tap Next", "screen", "tap Next", "tap NextSeason", "screen");
         Assert.StartsWith("menu: TutorialScreens", game.Screen(0));
-        Assert.Contains("TUTORIAL COMPLETE", game.Screen(1));
+        Assert.DoesNotContain("PAUSED", game.Screen(0));
+        Assert.Contains("TUTORIAL OVER", game.Screen(1));
         Assert.Contains("NEW SEASON UNLOCKED!", game.Screen(2));
         Assert.Contains("[Go]", game.Screen(3));
         Assert.Equal("1", game.Saved("achievement_finishTutorial"));
+
+        Game timedOut = new Game().Play("tap Play", "tap Go", "tap DontShowAgain", "hold Reverse 3", "wait 40",
+            "tap TutorialResults", "tap Next", "screen", "tap NextSeason", "screen");
+        Assert.StartsWith("menu: LevelChoose", timedOut.Screen(0));
+        Assert.Contains("TO UNLOCK: Finish tutorial", timedOut.Screen(1));
+        timedOut.Play("tap Play", "tap PreviousSeason", "tap Go", "screen");
+        Assert.StartsWith("race: Tutorial1", timedOut.Last);
     }
 
     [Fact]
@@ -114,15 +130,16 @@ public class RaceJobTests
     public void TheSummaryShowsRecordStarsCashAndDealAndItsPagesTurn()
     {
         Game game = new Game(tutorialDone, "time_shift=1", "qualification1=1").Play(Then(Then(toSeasonOne, "tap Go"), Then(drift,
-            "wait 30", "tap Results", "screen", "tap Next", "screen", "tap Previous", "screen", "tap Skip", "screen")));
+            "wait 30", "tap Results", "screen", "tap Next", "screen", "tap Previous", "screen", "key Escape", "screen")));
         Assert.Contains("SCORE\n  6\n  *\n", game.Screen(0));
         Assert.Contains("RECORD\n  6\n  *\n", game.Screen(0));
         Assert.Contains("STAR BONUS\n  100\n", game.Screen(0));
-        Assert.Contains("CASH EARNED\n  100\n", game.Screen(0));
+        Assert.Contains("CASH EARNED\n  100\n  DRIFT\n  6\n  SPIN\n  1\n", game.Screen(0));
         Assert.Contains("YOU ARE OUT OF BULLET TIME", game.Screen(1));
         Assert.Contains("STAR BONUS", game.Screen(2));
-        Assert.StartsWith("menu: LevelChoose", game.Screen(3));
+        Assert.StartsWith("menu: MainMenu", game.Screen(3));
         Assert.Equal("1100", game.Saved("cash"));
+        Assert.Equal("1", game.Saved("nof_gameplays"));
         Assert.Equal("6", game.Saved("leaderboards1.0"));
     }
 
@@ -131,7 +148,7 @@ public class RaceJobTests
     {
         Game driven = new Game(tutorialDone).Play(Then(toSeasonOne, "tap Go", "hold Gas 7", "wait 2", "screen"));
         Game parked = new Game(tutorialDone).Play(Then(toSeasonOne, "tap Go", "wait 9", "screen"));
-        Assert.Contains("25 s left", driven.Last);
+        Assert.Contains("26 s left", driven.Last);
         Assert.Contains("19 s left", parked.Last);
         Assert.Contains("HUD arrows 3", driven.Last);
     }

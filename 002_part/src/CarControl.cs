@@ -41,16 +41,11 @@ public class CarControl : MonoBehaviour
 		Vector3 local = transform.InverseTransformDirection(rigidbody.velocity);
 
 		// The body turns while the speed keeps its direction, so the car slides. The grip, mostly
-		// at the rear, which the hand brake frees, turns the speed back toward the heading; the
-		// slide costs speed.
+		// at the rear, which the hand brake frees, takes the sideways speed away, at most as much a
+		// second as it holds; it never adds to the forward speed.
 		float rearGrip = rearSidewaysGrip * (1 - 0.8f * handBrakeInput);
 		float frontGrip = frontSidewaysGrip * (1 + 0.1f * Negatyw);
-		float direction = local.z < 0 ? -1 : 1;
-		float speed = Mathf.Sqrt(local.x * local.x + local.z * local.z);
-		float slip = Mathf.Atan2(local.x, Mathf.Abs(local.z));
-		slip = Mathf.Lerp(slip, 0, (frontGrip + 8 * rearGrip) * 3 * dt);
-		speed = Mathf.MoveTowards(speed, 0, Mathf.Abs(Mathf.Sin(slip)) * 4 * dt);
-		local = new Vector3(speed * Mathf.Sin(slip), 0, direction * speed * Mathf.Cos(slip));
+		local = new Vector3(Mathf.MoveTowards(local.x, 0, (frontGrip + 8 * rearGrip) * 6 * dt), 0, local.z);
 
 		// Motor, brakes and rolling resistance act along the car.
 		local.z += gasInput * motorMax * acceleration * dt;

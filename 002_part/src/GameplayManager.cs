@@ -96,6 +96,7 @@ public class GameplayManager : SingletonBehaviour<GameplayManager>
     public void TurnOnTutorial()
     {
 
+        tutorialOn = true;
         MainMenuManager.instance.ChangeToTutorial();
 
     }
@@ -201,12 +202,15 @@ public class GameplayManager : SingletonBehaviour<GameplayManager>
     }
 
     /// <summary>
-    /// Season 0 goes to the tutorial; every other season starts gameplay at once.
+    /// Season 0 goes to the tutorial, until DON'T SHOW AGAIN; every other season starts gameplay
+    /// at once.
     /// </summary>
     public void StartGameplayTutorial()
     {
 
-        if (LevelsManager.CurrentSeason.id == 0)
+        bool showTutorial = LevelsManager.CurrentSeason.id == 0 && PlayerPrefs.GetInt("tutorial", 1) != 0;
+
+        if (showTutorial)
         {
 
             TurnOnTutorial();
@@ -228,7 +232,7 @@ public class GameplayManager : SingletonBehaviour<GameplayManager>
         CarMain.inMenuCarMove = false;
         CarMain.constantBrake = false;
 
-        if (LevelsManager.CurrentSeason.id != 0)
+        if (!showTutorial)
         {
 
             TurnOnGameplay();
@@ -284,11 +288,15 @@ public class GameplayManager : SingletonBehaviour<GameplayManager>
         SingletonBehaviour<BloonOnCameraMove>.Instance.Vinete_Gameplay.SetActive(false);
         SingletonBehaviour<BloonOnCameraMove>.Instance.Vinete_MainMenu.SetActive(true);
 
-        // Increased before SaveNewScore, so the cash rate there already counts this race.
-        GameSettings.NUMBER_OF_TOTAL_GAMEPLAYS++;
-        GameSettings.NUMBER_OF_GAMEPLAYS_SINCE_STARTUP++;
+        // Only a race that is on is counted and paid, once. Increased before SaveNewScore, so the
+        // cash rate there already counts this race.
+        if (gameplayOn)
+        {
+            GameSettings.NUMBER_OF_TOTAL_GAMEPLAYS++;
+            GameSettings.NUMBER_OF_GAMEPLAYS_SINCE_STARTUP++;
 
-        SingletonBehaviour<LeaderBoards>.Instance.SaveNewScore();
+            SingletonBehaviour<LeaderBoards>.Instance.SaveNewScore();
+        }
         EventDispatcherMainMenu.UpdateScore();
 
 

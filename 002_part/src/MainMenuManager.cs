@@ -28,6 +28,7 @@ public class MainMenuManager : MonoBehaviour
     
     void Start() {
         LoadMainMenu();
+        Score.isDirty = true;
         EventDispatcherMainMenu.UpdateScore();
     }
         

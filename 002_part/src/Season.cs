@@ -63,11 +63,12 @@ public class Season : MonoBehaviour, IComparable<Season>
 	}
 
 	/// <summary>
-	/// True once, after the season has been unlocked, until the notice is consumed.
+	/// True once, after the season has been unlocked, until the notice is consumed. The tutorial
+	/// season is open from the start, so it is never newly unlocked.
 	/// </summary>
 	public bool NewQualification
 	{
-		get { return Availabe && PlayerPrefs.GetInt("qualification" + id, 0) == 0; }
+		get { return !tutorial && Availabe && PlayerPrefs.GetInt("qualification" + id, 0) == 0; }
 	}
 
 	public void ConsumeNotification_Qualification()
