@@ -311,11 +311,13 @@ static class Scene
         MenuLink("ShopButton", panel, 0, -0.4f, "SHOP", shop);
         GoToLeaderboards boards = Button<GoToLeaderboards>("Leaderboards", panel, -3.5f, -1.0f, "LEADERBOARDS");
         boards.Loading = Label("LeaderboardsLoading", panel, -3.5f, -1.3f, "LOADING...").gameObject;
+        boards.gameObject.AddComponent<ShowHideInMenu>();
         GoToAchievements achievements = Button<GoToAchievements>("Achievements", panel, 0, -1.0f, "ACHIEVEMENTS");
         achievements.Loading = Label("AchievementsLoading", panel, 0, -1.3f, "LOADING...").gameObject;
-        SocialButton like = Obj("Like", panel, 3.5f, -1.0f).AddComponent<SocialButton>();
-        like.gameObject.AddComponent<BoxCollider>().size = new Vector3(2.4f, 0.5f, 0.05f);
-        like.ButtonGFX = Label("LikeButton", like.transform, 0, 0, "LIKE US").gameObject;
+        achievements.gameObject.AddComponent<ShowHideInMenu>();
+        SocialButton like = Obj("Social", panel, 3.5f, -1.0f).AddComponent<SocialButton>();
+        like.ButtonGFX = Label("Like", like.transform, 0, 0, "LIKE US").gameObject;
+        like.ButtonGFX.AddComponent<BoxCollider>().size = new Vector3(2.4f, 0.5f, 0.05f);
         like.LoadGFX = Label("LikeLoading", like.transform, 0, 0, "...").gameObject;
         like.SuccessGFX = Label("LikeDone", like.transform, 0, 0, "THANKS! +100 CASH").gameObject;
         like.InfoGFX = Label("LikeInfo", like.transform, 0, -0.3f, "+100 CASH FOR A LIKE").gameObject;

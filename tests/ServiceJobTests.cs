@@ -60,7 +60,8 @@ public class ServiceJobTests
     public void TheLikePaysOnceAndShareAndScreenshotPost()
     {
         Game game = new Game();
-        game.Play("tap Like", "tap Share", "tap PostScreenshot", "screen");
+        game.Play("tap Like", "tap Like", "tap Share", "tap PostScreenshot", "screen");
+        Assert.Contains("Like is not on the screen", game.output);
         Assert.Contains("THANKS! +100 CASH", game.Last);
         Assert.Contains("CASH: 1100 $", game.Last);
         Assert.Equal(2, game.Last.Split('\n').Count(l => l.Trim() == "DONE"));
@@ -72,11 +73,14 @@ public class ServiceJobTests
     public void ScoresAndAchievementsAreSubmittedAndShown()
     {
         Game game = new Game().Play("tap Play", "tap Go", "tap StartTutorial", "hold Gas 8", "tap TutorialResults", "tap Next", "tap Next",
-            "screen", "key Escape", "tap Achievements", "tap Leaderboards", "screen");
+            "screen", "key Escape", "tap Achievements", "tap Leaderboards", "screen", "tap GarageButton", "tap Back", "screen");
         Assert.Contains("WORLD: SEASON / TOTAL\n  N/A\n  100", game.Screen(0));
         Assert.Contains("achievements: 1 unlocked", game.Screen(1));
         Assert.Contains("leaderboards: 2 boards with a score", game.Screen(1));
         Assert.Contains("LOADING...", game.Screen(1));
+        Assert.Contains("[Leaderboards]", game.Screen(2));
+        Assert.Contains("[Achievements]", game.Screen(2));
+        Assert.DoesNotContain("LOADING...", game.Screen(2));
     }
 
     [Fact]

@@ -27,7 +27,10 @@ public class TalvemexInputManager : MonoBehaviour
 			if (!Physics.Raycast(Camera.main.ScreenPointToRay(touch.position), out hit))
 				continue;
 
+			// A button's graphic may take the touch for it: the button is then its parent.
 			MenuButton button = hit.transform.GetComponent<MenuButton>();
+			if (button == null && hit.transform.parent != null)
+				button = hit.transform.parent.GetComponent<MenuButton>();
 			if (button == null)
 				continue;
 
