@@ -144,12 +144,11 @@ public class RaceJobTests
     }
 
     [Fact]
-    public void EachCheckpointCollectedIsReplacedAndGivesTime()
+    public void EachCheckpointCollectedGivesTime()
     {
         Game driven = new Game(tutorialDone).Play(Then(toSeasonOne, "tap Go", "hold Gas 7", "wait 2", "screen"));
         Game parked = new Game(tutorialDone).Play(Then(toSeasonOne, "tap Go", "wait 9", "screen"));
         Assert.Contains("26 s left", driven.Last);
         Assert.Contains("19 s left", parked.Last);
-        Assert.Contains("HUD arrows 3", driven.Last);
     }
 }

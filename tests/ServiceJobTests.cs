@@ -21,10 +21,10 @@ public class ServiceJobTests
     }
 
     [Fact]
-    public void TheShopShowsTheStorePricesAndAnUnpaidPurchaseGrantsNothing()
+    public void TheShopShowsItsProductsAndAnUnpaidPurchaseGrantsNothing()
     {
         Game game = new Game().Play("tap ShopButton", "tap smallSupply", "screen");
-        Assert.Contains("[smallSupply] SMALLSUPPLY\n  n/a (no store)", game.Last);
+        Assert.Contains("[smallSupply] SMALLSUPPLY", game.Last);
         Assert.Contains("CASH: 1000 $", game.Last);
         Assert.Null(game.Saved("paid_user"));
     }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Bloom flash after a camera jump, fading away, and the vignettes of the menus and of a race.
+/// Bloom intensity, set on each camera jump, and the vignettes of the menus and of a race.
 /// </summary>
 public class BloonOnCameraMove : SingletonBehaviour<BloonOnCameraMove>
 {
@@ -9,9 +9,4 @@ public class BloonOnCameraMove : SingletonBehaviour<BloonOnCameraMove>
 
 	public GameObject Vinete_Gameplay;
 	public GameObject Vinete_MainMenu;
-
-	void Update()
-	{
-		intensity = Mathf.Lerp(intensity, 0, 2 * Time.deltaTime);
-	}
 }

@@ -43,9 +43,6 @@ public class DriftBurnerManager : SingletonBehaviour<DriftBurnerManager>, IColle
 		ArrangeSpootArrows();
 	}
 	
-	/// <summary>
-	/// Adds one HUD arrow; ArrangeSpootArrows points it at a spoot.
-	/// </summary>
 	public void NewSpootArrow()
 	{
 		SpootArrowOnHud arrow = Instantiate(spootArrowOnHudPrefab) as SpootArrowOnHud;
@@ -53,9 +50,6 @@ public class DriftBurnerManager : SingletonBehaviour<DriftBurnerManager>, IColle
 		spootArrowsOnHud.Add(arrow);
 	}
 	
-	/// <summary>
-	/// Points each HUD arrow at the spoot of the same index.
-	/// </summary>
 	public void ArrangeSpootArrows()
 	{
 		for (int i = 0; i < spootArrowsOnHud.Count; i++)

@@ -5,13 +5,8 @@ using UnityEngine;
 /// </summary>
 public class ExtraBonusesForVideo : SingletonBehaviour<ExtraBonusesForVideo>
 {
-	public static int VideosWatched
-	{
-		get { return PlayerPrefs.GetInt("videos_watched", 0); }
-	}
-
 	public void VideoWatched()
 	{
-		PlayerPrefs.SetInt("videos_watched", VideosWatched + 1);
+		PlayerPrefs.SetInt("videos_watched", PlayerPrefs.GetInt("videos_watched", 0) + 1);
 	}
 }

@@ -7,8 +7,6 @@ using UnityEngine;
 /// </summary>
 public class GooglePlayServicesController : SingletonBehaviour<GooglePlayServicesController>
 {
-	public bool showDebug = false;
-
 	void Start()
 	{
 		PlayGames.Authenticate(OnResult);
@@ -16,8 +14,6 @@ public class GooglePlayServicesController : SingletonBehaviour<GooglePlayService
 
 	void OnResult(bool success)
 	{
-		if (showDebug)
-			Debug.Log("Play Games: " + success);
 	}
 
 	public void UnlockAchievement(PluginsConfiguration.Achievements achievement)

@@ -115,9 +115,6 @@ public class GuiManager : MonoBehaviour {
 		SingletonBehaviour<TouchSteering>.Instance.ChangeToButtonSteering();
 	}
 
-	/// <summary>
-	/// Steps the wheel size by a tenth, from 1 back to 0.2, and saves it.
-	/// </summary>
 	public void ChangeSteeringWheelSize()
 	{
 		sizeSteeringWheel += 0.1f;
@@ -129,9 +126,6 @@ public class GuiManager : MonoBehaviour {
 		SetSteeringWheel();
 	}
 
-	/// <summary>
-	/// Steps the wheel's turning angle by 30 degrees, from 360 back to 90, and saves it.
-	/// </summary>
 	public void ChangeSteeringWheelAngle()
 	{
 		angleSteeringWheel += 30;

@@ -22,7 +22,6 @@ public class ModeSwap : MenuButton
 
     public int GetId()
     {
-        // Resets id to 0 and returns it; IterId is never called here.
         return id = 0;
     }
 

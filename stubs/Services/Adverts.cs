@@ -33,21 +33,18 @@ public static class Chartboost
 
 public static class Upsight
 {
-    public static readonly List<string> preloaded = new List<string>();
     public static readonly List<string> shown = new List<string>();
-    public static int appOpens;
 
     public static void init(string token, string secret, string gcmProjectNumber) { }
-    public static void requestAppOpen() { appOpens++; }
+    public static void requestAppOpen() { }
     public static void registerForPushNotifications() { }
-    public static void preloadContentRequest(string placement, Dictionary<string, object> options) { preloaded.Add(placement); }
+    public static void preloadContentRequest(string placement, Dictionary<string, object> options) { }
     public static void sendContentRequest(string placement, bool showsOverlayImmediately, bool shouldAnimate, Dictionary<string, object> options) { shown.Add(placement); }
 }
 
 public static class FlurryAndroid
 {
-    public static int sessions;
-    public static void onStartSession(string apiKey, bool initializeCrashReporting, bool enableLogging) { sessions++; }
+    public static void onStartSession(string apiKey, bool initializeCrashReporting, bool enableLogging) { }
 }
 
 public static class AdColony

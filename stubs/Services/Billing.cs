@@ -21,7 +21,6 @@ public class GooglePurchase
 public static class IAP
 {
     public static readonly List<GooglePurchase> androidPurchasedItems = new List<GooglePurchase>();
-    public static readonly List<string> purchaseRequests = new List<string>();
     static bool payNext;
 
     public static void PayNextPurchaseForTest() { payNext = true; }
@@ -46,7 +45,6 @@ public static class IAP
 
     static void Purchase(string productId, Action<bool, string> completion)
     {
-        purchaseRequests.Add(productId);
         bool paid = payNext;
         payNext = false;
         FrameLoop.Later(delegate { completion(paid, paid ? null : "not paid: there is no store"); });

@@ -1,5 +1,5 @@
 // Stand-in for the Facebook SDK (FB, FBResult, Facebook.HttpMethod): sign-in, app requests and Graph
-// posts, with no network. It records each request and answers on the next frame; a signed-out user,
+// posts, with no network. It answers each request on the next frame; a signed-out user,
 // or a post without its data, gets an error answer. userAcceptsLogin says whether the user accepts
 // the sign-in dialog.
 using System.Collections.Generic;
@@ -25,7 +25,6 @@ public static class FB
 
     public static bool userAcceptsLogin = true;
     public static bool IsLoggedIn;
-    public static readonly List<string> requests = new List<string>();
 
     public static void Init(InitDelegate onInit, HideUnityDelegate onHide, string authResponse)
     {
@@ -34,7 +33,6 @@ public static class FB
 
     public static void Login(string scope, FacebookDelegate callback)
     {
-        requests.Add("login " + scope);
         FrameLoop.Later(delegate
         {
             IsLoggedIn = userAcceptsLogin;
@@ -44,20 +42,17 @@ public static class FB
 
     public static void AppRequest(string message, string[] to, string filters, string[] excludeIds, int? maxRecipients, string data, string title, FacebookDelegate callback)
     {
-        requests.Add("apprequest " + title + ": " + message);
         Answer(string.IsNullOrEmpty(message) ? "empty request" : null, callback);
     }
 
     public static void API(string query, Facebook.HttpMethod method, FacebookDelegate callback, WWWForm form)
     {
-        requests.Add(method + " " + query);
         bool photo = query.EndsWith("photos");
         Answer(photo && (form == null || !form.files.ContainsKey("image") || form.files["image"].Length < 8 || form.files["image"][1] != 'P') ? "photo missing" : null, callback);
     }
 
     public static void API(string query, Facebook.HttpMethod method, FacebookDelegate callback, Dictionary<string, string> formData)
     {
-        requests.Add(method + " " + query);
         Answer(null, callback);
     }
 

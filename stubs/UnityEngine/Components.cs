@@ -235,9 +235,8 @@ namespace UnityEngine
 
     public class WWWForm
     {
-        public readonly Dictionary<string, string> fields = new Dictionary<string, string>();
         public readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
-        public void AddField(string field, string value) { fields[field] = value; }
+        public void AddField(string field, string value) { }
         public void AddBinaryData(string field, byte[] data, string fileName) { files[field] = data; }
     }
 }

@@ -8,11 +8,10 @@ using System.IO;
 namespace UnityEngine
 {
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public enum KeyCode { None, Escape, C, T }
+    public enum KeyCode { Escape, C, T }
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
     }
@@ -38,7 +37,6 @@ namespace UnityEngine
             for (int i = 0; i < held.Count; i++)
             {
                 Touch t = new Touch();
-                t.fingerId = i;
                 t.position = held[i];
                 t.phase = i < touchesBefore ? TouchPhase.Stationary : TouchPhase.Began;
                 list.Add(t);

@@ -227,7 +227,6 @@ namespace UnityEngine
         {
             return new Vector3(m00 * v.x + m01 * v.y + m02 * v.z, m10 * v.x + m11 * v.y + m12 * v.z, m20 * v.x + m21 * v.y + m22 * v.z);
         }
-        public Vector3 MultiplyPoint(Vector3 v) { return MultiplyVector(v) + new Vector3(m03, m13, m23); }
     }
 
     public static class Mathf
