@@ -1,7 +1,7 @@
 // Stand-ins for the advert plug-ins: Chartboost (more games), Upsight (interstitials), AdColony and
 // Vungle (video ads) and FlurryAndroid (analytics). Nothing is shown; the more-games and interstitial
-// adverts are counted, and answers come on the next frame. The video networks have a small stock of videos each; once it is
-// used up, no video is available.
+// adverts are counted, and answers come on the next frame. The video networks have a small stock of
+// videos each; once it is used up, no video is available.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
