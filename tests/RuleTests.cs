@@ -131,7 +131,7 @@ public class LeaderBoardRules
     {
         LevelsManager.SetupLevel(world.level);
         LeaderBoards boards = SingletonBehaviour<LeaderBoards>.Instance;
-        PlayGames.Authenticate(delegate(bool signedIn) { });
+        PlayGames.Authenticate();
         World.Frames(1);
         string oneStar = PluginsConfiguration.googleAchievements[PluginsConfiguration.Achievements.get1Star];
         Assert.Equal(0, boards.Stars(9));

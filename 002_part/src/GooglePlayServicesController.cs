@@ -9,23 +9,19 @@ public class GooglePlayServicesController : SingletonBehaviour<GooglePlayService
 {
 	void Start()
 	{
-		PlayGames.Authenticate(OnResult);
-	}
-
-	void OnResult(bool success)
-	{
+		PlayGames.Authenticate();
 	}
 
 	public void UnlockAchievement(PluginsConfiguration.Achievements achievement)
 	{
 		PlayerPrefsX.SetBool("achievement_" + achievement, true);
-		PlayGames.UnlockAchievement(PluginsConfiguration.googleAchievements[achievement], OnResult);
+		PlayGames.UnlockAchievement(PluginsConfiguration.googleAchievements[achievement]);
 	}
 
 	public void SaveLeadboard(PluginsConfiguration.Leaderboards leaderboard, int score)
 	{
 		if (PluginsConfiguration.googleLeaderboards.ContainsKey(leaderboard))
-			PlayGames.ReportScore(PluginsConfiguration.googleLeaderboards[leaderboard], score, OnResult);
+			PlayGames.ReportScore(PluginsConfiguration.googleLeaderboards[leaderboard], score);
 	}
 
 	public bool Unlocked(PluginsConfiguration.Achievements achievement)

@@ -1,7 +1,6 @@
 // Stand-in for the Play Games service: sign-in, leaderboards and achievements. It keeps the best
 // submitted score per leaderboard id and the unlocked achievement ids for the run; the views it would
 // open are only counted.
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -12,23 +11,19 @@ public static class PlayGames
     public static readonly HashSet<string> achievements = new HashSet<string>();
     public static int achievementsShown, leaderboardsShown;
 
-    public static void Authenticate(Action<bool> callback)
+    public static void Authenticate()
     {
-        FrameLoop.Later(delegate { authenticated = true; callback(true); });
+        FrameLoop.Later(delegate { authenticated = true; });
     }
 
-    public static void ReportScore(string leaderboardId, long score, Action<bool> callback)
+    public static void ReportScore(string leaderboardId, long score)
     {
-        bool ok = authenticated;
-        if (ok && (!scores.ContainsKey(leaderboardId) || scores[leaderboardId] < score)) scores[leaderboardId] = score;
-        FrameLoop.Later(delegate { callback(ok); });
+        if (authenticated && (!scores.ContainsKey(leaderboardId) || scores[leaderboardId] < score)) scores[leaderboardId] = score;
     }
 
-    public static void UnlockAchievement(string achievementId, Action<bool> callback)
+    public static void UnlockAchievement(string achievementId)
     {
-        bool ok = authenticated;
-        if (ok) achievements.Add(achievementId);
-        FrameLoop.Later(delegate { callback(ok); });
+        if (authenticated) achievements.Add(achievementId);
     }
 
     public static void ShowAchievementsUI() { achievementsShown++; }
