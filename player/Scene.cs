@@ -626,10 +626,10 @@ static class Scene
         GameObject track = Obj("Track", manager.transform);
         manager.Enviroments.Add(track);
         manager.DefaultStartPosition = Obj("DefaultStart", manager.transform).transform;
-        int[][] scoreNeeded = { new int[] { 0 }, new int[] { 0, 0, 150 }, new int[] { 0, 200 }, new int[] { 0 } };
+        int[][] scoreNeeded = { new int[] { 0 }, new int[] { 0, 0, 110 }, new int[] { 0, 125 }, new int[] { 0 } };
         string[] names = { "Tutorial", "Harbour", "Mountain", "Soon" };
-        int[] pointsToUnlock = { 0, 0, 40, 100 };
-        int[] freeRide = { 0, 120, 250, 0 };
+        int[] pointsToUnlock = { 0, 0, 20, 100 };
+        int[] freeRide = { 0, 105, 130, 0 };
         for (int s = 0; s < names.Length; s++)
         {
             Season season = Obj(names[s], manager.transform).AddComponent<Season>();
@@ -645,7 +645,7 @@ static class Scene
                 level.id = l;
                 level.type = s == 0 ? LevelType.Tutorial : LevelType.DriftBurner;
                 level.scoreNeeded = scoreNeeded[s][l];
-                level.stars = new int[] { 2 + 3 * l, 8 + 4 * l, 20 + 10 * l };
+                level.stars = new int[] { 2 + l, 4 + l, 6 + l };
                 level.revenue = new int[] { 100, 200, 400 };
                 level.DriftBurnerSpootCount = 3;
                 level.startPoint = Obj("Start", level.transform).transform;

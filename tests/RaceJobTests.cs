@@ -23,15 +23,15 @@ public class RaceJobTests
     public void LockedSeasonsLevelsAndModesSayWhatUnlocksThem()
     {
         Assert.Contains("TO UNLOCK: Finish tutorial", new Game().Play(Then(toSeasonOne, "screen")).Last);
-        Game game = new Game(tutorialDone, "seasonc=1", "leaderboards1.1=4").Play("tap Play", "screen", "tap FreeRide", "screen", "tap TimeAttack",
+        Game game = new Game(tutorialDone, "seasonc=1", "leaderboards1.1=2").Play("tap Play", "screen", "tap FreeRide", "screen", "tap TimeAttack",
             "tap Level(Clone):3", "tap Level(Clone):2", "tap NextSeason", "screen", "tap PreviousSeason", "tap Level(Clone):3", "tap Go", "screen");
         Assert.Contains("SEASON 01 – Harbour", game.Screen(0));
         Assert.Contains("[FreeRide] FREE RIDE\n  1\n  2\n  LOCKED\n", game.Screen(0));
-        Assert.Contains("  0\n  4\n  STAR REWARDS", game.Screen(0));
+        Assert.Contains("  0\n  2\n  STAR REWARDS", game.Screen(0));
         Assert.Contains("[Go]", game.Screen(0));
-        Assert.Contains("TO UNLOCK: *120 total score", game.Screen(1));
+        Assert.Contains("TO UNLOCK: *105 total score", game.Screen(1));
         Assert.DoesNotContain("[Go]", game.Screen(1));
-        Assert.Contains("TO UNLOCK: *40 from previous season", game.Screen(2));
+        Assert.Contains("TO UNLOCK: *20 from previous season", game.Screen(2));
         Assert.StartsWith("race: Harbour1", game.Screen(3));
     }
 
@@ -131,14 +131,14 @@ public class RaceJobTests
     {
         Game game = new Game(tutorialDone, "time_shift=1", "qualification1=1").Play(Then(Then(toSeasonOne, "tap Go"), Then(drift,
             "wait 30", "tap Results", "screen", "tap Next", "screen", "tap Previous", "screen", "key Escape", "screen")));
-        Assert.Contains("SCORE\n  6\n  *\n", game.Screen(0));
-        Assert.Contains("RECORD\n  6\n  *\n", game.Screen(0));
-        Assert.Contains("STAR BONUS\n  100\n", game.Screen(0));
-        Assert.Contains("CASH EARNED\n  100\n  DRIFT\n  6\n  SPIN\n  1\n", game.Screen(0));
+        Assert.Contains("SCORE\n  6\n  *\n  *\n  *\n", game.Screen(0));
+        Assert.Contains("RECORD\n  6\n  *\n  *\n  *\n", game.Screen(0));
+        Assert.Contains("STAR BONUS\n  700\n", game.Screen(0));
+        Assert.Contains("CASH EARNED\n  700\n  DRIFT\n  6\n  SPIN\n  1\n", game.Screen(0));
         Assert.Contains("YOU ARE OUT OF BULLET TIME", game.Screen(1));
         Assert.Contains("STAR BONUS", game.Screen(2));
         Assert.StartsWith("menu: MainMenu", game.Screen(3));
-        Assert.Equal("1100", game.Saved("cash"));
+        Assert.Equal("1700", game.Saved("cash"));
         Assert.Equal("1", game.Saved("nof_gameplays"));
         Assert.Equal("6", game.Saved("leaderboards1.0"));
     }
