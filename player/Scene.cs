@@ -125,11 +125,11 @@ static class Scene
         return v;
     }
 
-    static void Stars(GameObject go)
+    static void Stars(GameObject go, float x = 1, float step = 0.3f)
     {
         Stars s = go.AddComponent<Stars>();
         s.stars = new GameObject[3];
-        for (int i = 0; i < 3; i++) s.stars[i] = Label("Star" + (i + 1), go.transform, 1 + 0.3f * i, 0, "*").gameObject;
+        for (int i = 0; i < 3; i++) s.stars[i] = Label("Star" + (i + 1), go.transform, x + step * i, 0, "*").gameObject;
     }
 
     public static void Build()
@@ -713,7 +713,7 @@ static class Scene
         choose.wip = Label("ComingSoon", tile.transform, 0, 0.3f, "SOON").gameObject;
         choose.leaderBoardText = Label("Record", tile.transform, 0, -0.2f, string.Empty).gameObject.AddComponent<LeaderBoardText>();
         choose.leaderBoardText.type = LeaderBoardTextType.SPECIFIED;
-        Stars(choose.leaderBoardText.gameObject);
+        Stars(choose.leaderBoardText.gameObject, 0.25f, 0.15f);
         menu.LevelPrefab = choose;
     }
 

@@ -130,7 +130,7 @@ public class RaceJobTests
     public void TheSummaryShowsRecordStarsCashAndDealAndItsPagesTurn()
     {
         Game game = new Game(tutorialDone, "time_shift=1", "qualification1=1").Play(Then(Then(toSeasonOne, "tap Go"), Then(drift,
-            "wait 30", "tap Results", "screen", "tap Next", "screen", "tap Previous", "screen", "key Escape", "screen")));
+            "wait 30", "tap Results", "screen", "tap Next", "screen", "tap Previous", "screen", "key Escape", "screen", "tap Play", "screen")));
         Assert.Contains("SCORE\n  6\n  *\n  *\n  *\n", game.Screen(0));
         Assert.Contains("RECORD\n  6\n  *\n  *\n  *\n", game.Screen(0));
         Assert.Contains("STAR BONUS\n  700\n", game.Screen(0));
@@ -138,6 +138,7 @@ public class RaceJobTests
         Assert.Contains("YOU ARE OUT OF BULLET TIME", game.Screen(1));
         Assert.Contains("STAR BONUS", game.Screen(2));
         Assert.StartsWith("menu: MainMenu", game.Screen(3));
+        Assert.Contains("[Level(Clone):3]\n  6\n  *\n  *\n  *\n  0\n", game.Screen(4));
         Assert.Equal("1700", game.Saved("cash"));
         Assert.Equal("1", game.Saved("nof_gameplays"));
         Assert.Equal("6", game.Saved("leaderboards1.0"));
