@@ -254,3 +254,36 @@ public class CheckpointRules
             Assert.True(dummies.GetDummy().position.z < 100);
     }
 }
+
+[Collection("world")]
+public class MenuEventRules
+{
+    [Fact]
+    public void APanelShowsWhileNothingListensToItsHiding()
+    {
+        new GameObject("Dispatcher").AddComponent<EventDispatcherMainMenu>().OnShow(5);
+        Assert.Equal(5, EventDispatcherMainMenu.previousID);
+    }
+
+    [Fact]
+    public void DisabledAndDestroyedListenersStopListening()
+    {
+        GameObject bonusOnly = new GameObject("BonusOnly");
+        GameObject product = new GameObject("Product");
+        product.SetActive(false);
+        product.AddComponent<ShowBonus>().objects_to_show_on_bonus = new GameObject[] { bonusOnly };
+        product.SetActive(true);
+        GameSettings.IS_PAID_USER = true;
+        Assert.True(bonusOnly.activeSelf);
+        product.SetActive(false);
+        GameSettings.IS_PAID_USER = false;
+        Assert.True(bonusOnly.activeSelf);
+
+        GameObject cash = new GameObject("Cash");
+        cash.AddComponent<TextMesh>();
+        cash.AddComponent<Cash_or_Bullet_Text>();
+        UnityEngine.Object.Destroy(cash);
+        World.Frames(1);
+        EventDispatcherMainMenu.UpdateCash();
+    }
+}

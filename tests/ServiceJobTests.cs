@@ -38,6 +38,7 @@ public class ServiceJobTests
         Assert.Contains("NO VIDEO AVAILABLE", game.Screen(1));
         Assert.Contains("CASH: 1200 $", game.Screen(1));
         Assert.Equal("130", game.Saved("time_shift"));
+        Assert.Contains("CASH: 1100 $", new Game().Play("tap ShopButton", "tap VideoCash,VideoCash", "screen").Last);
     }
 
     static string[] QuickRaces(int count)

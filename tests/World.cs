@@ -41,6 +41,8 @@ public class World
         Assert.Equal(1000, Score.cash);
         PlayerPrefs.SetInt("seasonc", 1);
         Assert.Same(first, LevelsManager.CurrentSeason);
+        Frames(1);
+        Assert.Same(level, LevelsManager.CurrentLevel);
     }
 
     static T Child<T>(string name, Transform parent) where T : Component

@@ -19,9 +19,9 @@ public class CameraManager : MonoBehaviour {
 
     public List<CameraMenuParametrs> cameras = new List<CameraMenuParametrs>();
     /// <summary>
-    /// A queue, so Back returns the oldest stored view, not the latest.
+    /// A stack of the views shown, the current one on top, so Back returns the one before it.
     /// </summary>
-    Queue<int> backList = new Queue<int>();
+    Stack<int> backList = new Stack<int>();
 
     public Transform currentCamera;
     public Transform loadingCamera;
@@ -129,8 +129,9 @@ public class CameraManager : MonoBehaviour {
     }
     public void Back()
     {
-        // Going back does not enqueue, or the queue would grow on every step.
-        ChangeCamera(backList.Dequeue(),true);
+        // Going back does not push, or the stack would grow on every step; the first view stays.
+        if (backList.Count > 1) backList.Pop();
+        ChangeCamera(backList.Peek(),true);
     }
     public void ChangeCamera(int _id, bool back = false)
     {
@@ -139,7 +140,7 @@ public class CameraManager : MonoBehaviour {
 
         if (!back)
         {   
-            backList.Enqueue(_id);
+            backList.Push(_id);
         }
         
         id = _id;

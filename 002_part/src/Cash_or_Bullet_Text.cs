@@ -41,6 +41,11 @@ public class Cash_or_Bullet_Text : MonoBehaviour
 			EventDispatcherMainMenu.Update += UpdateText;
 		UpdateSelf();
 	}
+
+	void OnDestroy()
+	{
+		EventDispatcherMainMenu.Update -= UpdateText;
+	}
 	
 	public void UpdateSelf()
 	{

@@ -40,7 +40,7 @@ public class EventDispatcherMainMenu : MonoBehaviour {
   public void OnShow(int id)
   {
       lastId = id;
-      if (id < 100)
+      if (id < 100 && Hide != null)
     		{Hide(previousID);}
 	
       if (Show != null)

@@ -89,8 +89,9 @@ public class LevelsManager : SingletonBehaviour<LevelsManager>
         if (Application.isPlaying)
         {
 
-            // The tutorial is current until Load replaces it with the saved season's first level.
-            CurrentLevel = tutorial;
+            // The tutorial is current until Load replaces it with the saved season's first level; a
+            // Load that already ran has set the level, and it stays.
+            if (loaded == false) CurrentLevel = tutorial;
             ChooseLevel.OnChooseLevelAction += SetupLevel;
             Load();
 

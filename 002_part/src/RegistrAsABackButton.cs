@@ -12,7 +12,8 @@ public class RegistrAsABackButton : MonoBehaviour {
 
     void OnDisable()
     {
-        // Clears the slot even if another button has since registered itself.
-        InputKeysManager.backButton = null;
+        // Clears the slot only while it still holds this button, not one registered since.
+        if (InputKeysManager.backButton == GetComponent<MenuButton>())
+            InputKeysManager.backButton = null;
     }
 }

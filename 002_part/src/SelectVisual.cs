@@ -32,6 +32,11 @@ public class SelectVisual : MenuButton
 		CloseOthersAction+=CloseOthers;
 	}
 
+	void OnDestroy()
+	{
+		CloseOthersAction-=CloseOthers;
+	}
+
 	void OnEnable()
 	{
 		ShowHideObjects(false);

@@ -13,7 +13,9 @@ public class ShowBonus : MonoBehaviour
 
 	void OnEnable()
 	{
-		// Invoking UpdateBonusObjects re-applies visibility on every enabled instance.
+		// Invoking UpdateBonusObjects re-applies visibility on every enabled instance; each is
+		// subscribed once, however often this runs.
+		UpdateBonusObjects -=OnEnable;
 		UpdateBonusObjects +=OnEnable;
 		bool is_bonus=IS_BONUS;
 		foreach(GameObject g in objects_to_show_on_bonus)

@@ -13,6 +13,11 @@ public class TimeShiftText : MonoBehaviour
 		EventDispatcherMainMenu.Update+=UpdateText;
 		UpdateText(id);
 	}
+
+	void OnDestroy()
+	{
+		EventDispatcherMainMenu.Update-=UpdateText;
+	}
 	
 	void UpdateText(int _id)
 	{

@@ -15,8 +15,11 @@ public class TiresManager : SingletonBehaviour<TiresManager>
 	void Update()
 	{
 		// Smoke shifts toward the flame colour as the tyres wear; condition 0.25 gives 75% flame.
-		particles.colorAnimation[0]= Color.Lerp(normalSmokeColor,flameSmokeColor,1-tiresCondition);
-		particles.colorAnimation[1]= Color.Lerp(secondNormalSmokeColor,flameSmokeColor,1-tiresCondition);
+		// colorAnimation hands out a copy, so the changed colours are assigned back.
+		Color[] colors = particles.colorAnimation;
+		colors[0]= Color.Lerp(normalSmokeColor,flameSmokeColor,1-tiresCondition);
+		colors[1]= Color.Lerp(secondNormalSmokeColor,flameSmokeColor,1-tiresCondition);
+		particles.colorAnimation = colors;
 		
 	}
 	

@@ -57,6 +57,10 @@ public class VideoAdsController : SingletonBehaviour<VideoAdsController> {
 		{
 			OnVideoAdWatched();
 		}
+		else
+		{
+			OnVideoAdFailure();
+		}
 	}
 
 	private void OnVungleAdEnded()

@@ -108,9 +108,12 @@ public class WatchVideo : MonoBehaviour
 	
 	void OnTouch()
 	{
-		// Subscribes on each touch; the answer, or OnDisable, removes the handlers again.
-		SingletonBehaviour<VideoAdsController>.Instance.OnVideoAdWatched+=OnSucces;
-		SingletonBehaviour<VideoAdsController>.Instance.OnVideoAdFailure+=OnFailure;
+		// Subscribes once until the answer, or OnDisable, removes the handlers again.
+		if(!delegate_added)
+		{
+			SingletonBehaviour<VideoAdsController>.Instance.OnVideoAdWatched+=OnSucces;
+			SingletonBehaviour<VideoAdsController>.Instance.OnVideoAdFailure+=OnFailure;
+		}
 		delegate_added =true;
 		OnLoading();
 		SingletonBehaviour<VideoAdsController>.Instance.ShowVideoAd(PluginsConfiguration.VideoAdsZones.defaultZone,true);
