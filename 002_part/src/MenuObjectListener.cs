@@ -49,6 +49,13 @@ public abstract class MenuObjectListener : MonoBehaviour {
 
 	public abstract void OnShow();
 
+	// Each listener subscribes Show and Hide in its Awake; a destroyed one stops listening.
+	void OnDestroy()
+	{
+		EventDispatcherMainMenu.Show -= Show;
+		EventDispatcherMainMenu.Hide -= Hide;
+	}
+
     public void ShowSelf()
     {
         Show(id);

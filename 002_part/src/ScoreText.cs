@@ -9,6 +9,10 @@ public class ScoreText : MonoBehaviour {
         text = GetComponent<TextMesh>();
         EventDispatcherMainMenu.Update += UpdateText;
     }
+    void OnDestroy()
+    {
+        EventDispatcherMainMenu.Update -= UpdateText;
+    }
     void UpdateText(int _id)
     {
         // Only updates for event id 111.
