@@ -17,8 +17,8 @@ public class Pack : MenuButton {
 	
 	public void setItem()
 	{
-		// Example: price 499 shows 4 in priceBig and 99 in priceSmall.
-		priceSmall.text = (price % 100).ToString();
+		// Example: price 499 shows 4 in priceBig and 99 in priceSmall; 405 shows 4 and 05.
+		priceSmall.text = (price % 100).ToString("00");
 		priceBig.text = (price / 100).ToString();
 		_text_val1.text = _val1.ToString();
 		

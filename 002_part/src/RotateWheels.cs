@@ -27,11 +27,11 @@ public class RotateWheels : MonoBehaviour {
         foreach (Transform LeftWheel in LeftWheels)
         {
             // Left and right spin in opposite directions because the wheels are mirrored.
-            LeftWheel.Rotate(0, 0, -leftV * radius);
+            LeftWheel.Rotate(0, 0, -leftV / radius * Mathf.Rad2Deg);
         }
         foreach (Transform RightWheel in RightWheels)
         {
-            RightWheel.Rotate(0, 0, rightV * radius);
+            RightWheel.Rotate(0, 0, rightV / radius * Mathf.Rad2Deg);
         }
 
         // Stored for the next frame's difference.

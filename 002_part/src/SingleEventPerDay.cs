@@ -28,6 +28,6 @@ public class SingleEventPerDay {
 
 	public void Consume()
 	{
-		PlayerPrefs.SetString("ltSEPD" + name, System.DateTime.Today.ToBinary().ToString());
+		PlayerPrefs.SetString("ltSEPD" + name, System.DateTime.Now.ToBinary().ToString());
 	}
 }

@@ -50,7 +50,8 @@ public class Sinus : MonoBehaviour {
         increment = freq * 2 * System.Math.PI / sampling_frequency;
         for (int i = 0; i < data.Length; i++)
         {
-            phase = phase + increment;
+            // Channels are interleaved: the phase steps once per frame of samples.
+            if (i % channels == 0) phase = phase + increment;
 
             data[i] = Generate(phase);
         }

@@ -55,8 +55,8 @@ public class TransformOnEnable : MonoBehaviour
 		// Waits until previous has finished, which chains the animations.
 		if(!previous || previous.finishedAnimation)transform.localPosition=Vector3.Lerp(transform.localPosition,goal,speed*Time.deltaTime);
 		// Finished once the squared distance to the goal drops below a fifth of the squared
-		// distance between goal and offset.
-		if(Vector3.SqrMagnitude(transform.localPosition-goal)<Vector3.SqrMagnitude(goal-offset)/5f)finishedAnimation=true;
+		// offset length.
+		if(Vector3.SqrMagnitude(transform.localPosition-goal)<Vector3.SqrMagnitude(offset)/5f)finishedAnimation=true;
 	}
 	
 	

@@ -160,7 +160,7 @@ namespace UnityEngine
                     DestroyTree(go);
                     go.transform.SetParent(null, false);
                 }
-                else
+                else if (o is Component)
                 {
                     Component c = (Component)o;
                     Behaviour b = c as Behaviour;
@@ -169,6 +169,7 @@ namespace UnityEngine
                     c.destroyed = true;
                     c.gameObject.components.Remove(c);
                 }
+                else o.destroyed = true;
             }
         }
 
