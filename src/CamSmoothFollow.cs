@@ -146,8 +146,7 @@ public class CamSmoothFollow : MonoBehaviour
             0
             );
 
-        var tempRotation = transform.rotation;
-        tempRotation = Quaternion.Euler(0.0f, transform.rotation.eulerAngles.y, 0.0f);
+        var tempRotation = Quaternion.Euler(0.0f, transform.rotation.eulerAngles.y, 0.0f);
         
         // Cursor height is clamped to -0.4 to 201 before adding the target's height.
         float wantedHeight = Mathf.Clamp(CameraChanger.cursor_goal.x * 80, -0.4f, 201f) + target.position.y + height + extra_high;

@@ -28,7 +28,6 @@ public class CarsContainer : SingletonBehaviour<CarsContainer>, IItemsContainer
 	{
 		// The saved selection id is read through the first car, so cars must not be empty.
 		int lastOwn = cars[0].Load();
-		int ins = 0;
 		
 		foreach (Car car in cars)
 		{	
@@ -42,7 +41,6 @@ public class CarsContainer : SingletonBehaviour<CarsContainer>, IItemsContainer
 				id_current = car.id_menu;
 				break;
 			}
-			ins++;
 		}
 	}
 	/// <summary>

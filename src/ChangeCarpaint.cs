@@ -30,7 +30,7 @@ public class ChangeCarpaint : MonoBehaviour, IItemsContainer
 		// The saved paint id is read through the first entry, so the list must hold at least one
 		// paint.
 		int id = carPaints[0].Load();
-		int jj = 0;
+		int index = 0;
 		
 		foreach (CarPaint paint in carPaints)
 		{	
@@ -41,10 +41,10 @@ public class ChangeCarpaint : MonoBehaviour, IItemsContainer
 		{
 			if (paint.id_prefs == id)
 			{
-				currentId = jj;
+				currentId = index;
 				break;
 			}
-			jj++;
+			index++;
 		}
 		
 		SetMaterial();

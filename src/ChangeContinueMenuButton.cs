@@ -23,9 +23,9 @@ public class ChangeContinueMenuButton : MenuButton
 
 	void GetContinueMenuControlerFromParents()
 	{
-		// Assumes a parent with CameraMenuParametrs. Without one, the cast result is null and this
+		// Assumes a parent with CameraMenuParametrs. Without one, the lookup returns null and this
 		// throws.
-		continueMenuControler = (HierarchyUtilities.Get_From_Parents<CameraMenuParametrs>(gameObject) as CameraMenuParametrs).continueMenuControler;
+		continueMenuControler = HierarchyUtilities.Get_From_Parents<CameraMenuParametrs>(gameObject).continueMenuControler;
 	}
 
 	public override void OnTouch ()

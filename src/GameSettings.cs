@@ -8,8 +8,7 @@ public class GameSettings {
     public static int NUMBER_OF_GAMEPLAYS_SINCE_STARTUP = 0;
     public	static int NUMBER_OF_TOTAL_GAMEPLAYS {
         get {
-            int nof_gameplays = PlayerPrefs.GetInt("nof_gameplays", 0);
-            return nof_gameplays;
+            return PlayerPrefs.GetInt("nof_gameplays", 0);
         }
         set {
             PlayerPrefs.SetInt("nof_gameplays", value);

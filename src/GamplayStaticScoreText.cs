@@ -14,7 +14,7 @@ public class GamplayStaticScoreText : MenuObjectListener {
 	{
         gameObject.SetActive(false);
 		GetIdFromCamera();
-        // These handlers are added and never removed here.
+        // MenuObjectListener removes these handlers at destroy.
         EventDispatcherMainMenu.Show += Show;
         EventDispatcherMainMenu.Hide += Hide;
 

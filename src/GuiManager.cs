@@ -36,9 +36,7 @@ public class GuiManager : MonoBehaviour {
     void OnEnable()
 	{
 
-        bool val = true;
-
-		SingletonBehaviour<TouchSteering>.Instance.extraTimeButton.gameObject.SetActive((TimeControler.extra_time == val));
+		SingletonBehaviour<TouchSteering>.Instance.extraTimeButton.gameObject.SetActive(TimeControler.extra_time);
 
 		// The score is only shown in time-attack mode.
 		scoreObject.SetActive( SingletonBehaviour<GameplayManager>.Instance.type == GameplayManager.GameplayMode.TIME_ATACK );

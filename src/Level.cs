@@ -54,8 +54,8 @@ public class Level : MonoBehaviour, System.IComparable<Level>
         {
             // Needs an available season and enough total score; free ride also needs the season's
             // free-ride access.
-            bool re = season.Availabe && scoreNeeded <= Score.score;
-            if (re == false)
+            bool available = season.Availabe && scoreNeeded <= Score.score;
+            if (available == false)
             {
 
                 return false;

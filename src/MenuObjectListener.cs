@@ -14,7 +14,7 @@ public abstract class MenuObjectListener : MonoBehaviour {
 	{
 		// Takes its id from the nearest CameraMenuParametrs in its parents, which overrides any
 		// value set in the inspector.
-		id = (gameObject.Get_From_Parents<CameraMenuParametrs>() as CameraMenuParametrs).id;
+		id = gameObject.Get_From_Parents<CameraMenuParametrs>().id;
 	}
     private volatile bool selfEventDisp;
 

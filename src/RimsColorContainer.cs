@@ -38,8 +38,7 @@ public class RimsColorContainer : SingletonBehaviour<RimsColorContainer>, IItems
     {
          // The selected index is read through the first entry, and each entry then loads its own
          // owned flag.
-         int idd =rimsColors[0].Load();  
-         currentId =idd;
+         currentId =rimsColors[0].Load();
          foreach (RimMaterial rimscl in rimsColors)
          {
              rimscl.LoadPossesion();

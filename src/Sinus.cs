@@ -38,9 +38,7 @@ public class Sinus : MonoBehaviour {
 
 	float Generate(double _phase)
 	{
-		double data = 0;
-
-        data = 0.01f * gain[0] * GeneratePik(f[0] * _phase)* Mathf.PerlinNoise((float)_phase * f[1], 0) +
+        double data = 0.01f * gain[0] * GeneratePik(f[0] * _phase)* Mathf.PerlinNoise((float)_phase * f[1], 0) +
                0.01f * gain[0] * GeneratePik(1.25 * f[0] * _phase + 0.5f) * Mathf.PerlinNoise((float)_phase * 1.25f * f[1] + 0.5f, 0);
         return (float)data;
 	}

@@ -16,7 +16,7 @@ public class SuspensionTest : MenuButton
 	public override void OnTouch()
 	{
 		// Pushes the car upward only while its local height is below 0.1.
-		if(CurrentCar.transform.localPosition.y<0.1f)((CurrentCar.transform as Transform)).rigidbody.AddForce((((CurrentCar.transform as Transform).transform).up)*170000f);
+		if(CurrentCar.transform.localPosition.y<0.1f)CurrentCar.transform.rigidbody.AddForce(CurrentCar.transform.up*170000f);
  
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class UpsightController : SingletonBehaviour<UpsightController> {
 
@@ -21,7 +20,7 @@ public class UpsightController : SingletonBehaviour<UpsightController> {
 
 		foreach(PluginsConfiguration.UpsightPlacements placement in System.Enum.GetValues(typeof(PluginsConfiguration.UpsightPlacements)))
 		{
-			Upsight.preloadContentRequest(PluginsConfiguration.upsightPlacements[placement],(Dictionary<string,System.Object>) null);
+			Upsight.preloadContentRequest(PluginsConfiguration.upsightPlacements[placement],null);
 		}
 	}
 
@@ -36,6 +35,6 @@ public class UpsightController : SingletonBehaviour<UpsightController> {
 	public void ShowInterstitial(PluginsConfiguration.UpsightPlacements placement)
 	{
 		if(GameSettings.IS_PAID_USER)return;
-		Upsight.sendContentRequest(PluginsConfiguration.upsightPlacements[placement],true,true,( Dictionary<string,System.Object>)null);
+		Upsight.sendContentRequest(PluginsConfiguration.upsightPlacements[placement],true,true,null);
 	}
 }
