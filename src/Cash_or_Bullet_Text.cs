@@ -20,7 +20,7 @@ public class Cash_or_Bullet_Text : MonoBehaviour
 	/// The quad tag draws a quarter-size tile of the icon atlas in the rich text; bullet time picks
 	/// the tile at x=0.75.
 	/// </summary>
-	string icon = "<quad material=1 size=110 x=0.0 y=0.75 width=0.25 height=0.25 />"; 
+	string icon = QuadStrings.cash; 
 	
 	int id = 113;
 
@@ -29,7 +29,7 @@ public class Cash_or_Bullet_Text : MonoBehaviour
 		if(bullet_time)	
 			icon = "<quad material=1 size=110 x=0.75 y=0.75 width=0.25 height=0.25 />"; 
 		else
-			icon = "<quad material=1 size=110 x=0.0 y=0.75 width=0.25 height=0.25 />"; 
+			icon = QuadStrings.cash; 
 	}
 	
 	void Awake()

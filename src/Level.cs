@@ -94,7 +94,7 @@ public class Level : MonoBehaviour, System.IComparable<Level>
             
             // Spots are gathered from child objects and sorted by their own order, only at play
             // time.
-            spoots = gameObject.GetComponentsInChildren<Spoot>().Cast<Spoot>().ToList<Spoot>();
+            spoots = gameObject.GetComponentsInChildren<Spoot>().ToList();
 			spoots.Sort();
 
             SetCollector();

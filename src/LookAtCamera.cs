@@ -14,13 +14,13 @@ public class LookAtCamera : MonoBehaviour
 	}
     void Awake()
     {
-        EventDispatcherGameplayHelp.Show += new EventDispatcherGameplayHelp.EventHandler(Show);
-        EventDispatcherGameplayHelp.Hide += new EventDispatcherGameplayHelp.EventHandler(Hide);
+        EventDispatcherGameplayHelp.Show += Show;
+        EventDispatcherGameplayHelp.Hide += Hide;
     }
     void OnDestroy()
     {
-        EventDispatcherGameplayHelp.Show -= new EventDispatcherGameplayHelp.EventHandler(Show);
-        EventDispatcherGameplayHelp.Hide -= new EventDispatcherGameplayHelp.EventHandler(Hide); 
+        EventDispatcherGameplayHelp.Show -= Show;
+        EventDispatcherGameplayHelp.Hide -= Hide; 
     }
     void Show(int _id)
     {

@@ -96,7 +96,7 @@ public class MenuController_LevelChoose : MonoBehaviour
 		{
 			FreeRideTuUnlockText.gameObject.SetActive(true);
 			FreeRideTuUnlockText.text = "TO UNLOCK: \n" + 
-			"<quad material=1 size=110 x=0.25 y=0.25 width=0.25 height=0.25 />" + 
+			QuadStrings.star + 
 				CurrentSeason.Score_Needed_To_Unlock_FreeRide.ToString() + " total score";
 		}
 		else
@@ -168,11 +168,10 @@ public class MenuController_LevelChoose : MonoBehaviour
 	}
 	void SetMenu()
 	{
-        bool flag_UNLOCKED = true;
 	    // The Previous arrow is hidden on season 0 and Next on the last season, so paging never
 	    // leaves the season list.
-	    PreviousButton.gameObject.SetActive(CurrentSeason.id == 0?false:true);
-        NextButton.gameObject.SetActive(CurrentSeason.IsLast?false:true);
+	    PreviousButton.gameObject.SetActive(CurrentSeason.id != 0);
+        NextButton.gameObject.SetActive(!CurrentSeason.IsLast);
                 
 		if (CurrentSeason.tutorial)
 			WorldSeasonScore.text = "N/A";
@@ -200,7 +199,7 @@ public class MenuController_LevelChoose : MonoBehaviour
 			
 		
 		LockedSeasonPanel.SetActive(!CurrentSeason.Availabe);
-        UnlockedSeasonPanel.SetActive(CurrentSeason.Availabe == flag_UNLOCKED);
+        UnlockedSeasonPanel.SetActive(CurrentSeason.Availabe);
 		// Runs before the locked or unlocked panel is set, so the mode buttons that those methods
 		// set win over what UpdateLevelPanels leaves.
 		UpdateLevelPanels();
@@ -222,12 +221,12 @@ public class MenuController_LevelChoose : MonoBehaviour
 		if (CurrentSeason.id > 1)
 		{
 	        SeasonTuUnlockText.text = "TO UNLOCK: " + 
-					"<quad material=1 size=110 x=0.25 y=0.25 width=0.25 height=0.25 />" + 
+					QuadStrings.star + 
 					CurrentSeason.PointsToUnlock.ToString() +  " from previous season" ;
 		}
 		else{
             
-            SeasonTuUnlockText.text = "TO UNLOCK: "+"Finish tutorial"+"<quad material=1 size=110 x=0.0 y=0.0 width=0.01 height=0.01 />";
+            SeasonTuUnlockText.text = "TO UNLOCK: "+"Finish tutorial"+QuadStrings.clear;
 		}
 		
 		Button_TimeAtackMode.gameObject.SetActive(false);

@@ -12,8 +12,8 @@ public class OnLockedLevel : MenuObjectListener
     {
         superId = 666;
         GetIdFromCamera();
-        EventDispatcherMainMenu.Show += new EventDispatcherMainMenu.EventHandler(Show);
-        EventDispatcherMainMenu.Hide += new EventDispatcherMainMenu.EventHandler(Hide);
+        EventDispatcherMainMenu.Show += Show;
+        EventDispatcherMainMenu.Hide += Hide;
     }
    
 

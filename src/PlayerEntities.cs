@@ -26,7 +26,7 @@ public class CarStat
     Car car;
     float min;
     float max;
-    float _rv;
+    float _relativeValue;
     float defaultAbsoluteValue;
 
     public delegate void UpdateStatHandler();
@@ -58,12 +58,12 @@ public class CarStat
     {
         get
         {
-            return _rv;
+            return _relativeValue;
         }
         set
         {
             // Clamped to 0..1, and every set pushes the value to the GUI and the car and saves it.
-            _rv = Mathf.Clamp01(value);
+            _relativeValue = Mathf.Clamp01(value);
 
             UpdateGuiAndCar();
             Save();
@@ -86,9 +86,9 @@ public class CarStat
         }
     }
 
-    public string ToString(string type)
+    public string ToString(string format)
     {
-        return absoluteValue.ToString(type);
+        return absoluteValue.ToString(format);
     }
 
     public void UpdateStatEvent()

@@ -126,7 +126,7 @@ public abstract class PlayerItem : IComparable<PlayerItem>, IBuyable, ISaveLoad
 	public void LoadPossesion()
 	{
 		// Default items count as owned no matter what the stored flag says.
-		possesion = default_item ? true : PlayerPrefs.GetInt(playerPreffsStringPossesion, 0) == 1 ? true : false;
+		possesion = default_item ? true : PlayerPrefs.GetInt(playerPreffsStringPossesion, 0) == 1;
 	}
 	
 	
@@ -143,8 +143,7 @@ public abstract class PlayerItem : IComparable<PlayerItem>, IBuyable, ISaveLoad
     public int Load()
     {
 
-        int value = PlayerPrefs.GetInt(playerPreffsString, id_prefs_default);
-        return value;
+        return PlayerPrefs.GetInt(playerPreffsString, id_prefs_default);
     }
 
     public virtual int CompareTo(PlayerItem other)
