@@ -87,7 +87,7 @@ public class RimsContainer : SingletonBehaviour<RimsContainer>, IItemsContainer
     }  
     public void Next()
     {
-        id_in_group = ++id_in_group;
+        ++id_in_group;
         if (id_in_group >= currentRimsGroup.objects_in_group.Count)
         {
                 Next_Group();
@@ -97,7 +97,7 @@ public class RimsContainer : SingletonBehaviour<RimsContainer>, IItemsContainer
     }
     public void Previous()
     {
-        id_in_group = --id_in_group;
+        --id_in_group;
         if (id_in_group < 0)
         {
                 Previos_Group();

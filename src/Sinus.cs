@@ -19,11 +19,11 @@ public class Sinus : MonoBehaviour {
 
 	void Update()
 	{
-		double dup = 0;
+		double drawPhase = 0;
 		for (int i = 0; i < 10000; i++)
 		{
-			dup += increment;
-			Debug.DrawRay(Vector3.up * Generate(dup) + Vector3.right * i /10000.0f,Vector3.up/5000.0f);
+			drawPhase += increment;
+			Debug.DrawRay(Vector3.up * Generate(drawPhase) + Vector3.right * i /10000.0f,Vector3.up/5000.0f);
 		}
 	}
 

@@ -47,7 +47,7 @@ public class Spoot : MonoBehaviour , System.IComparable<Spoot>{
 			sign.GetComponent<MeshSpoot>().achieved = true;
 			if(choragiew != null) choragiew.gameObject.SetActive(false);
 
-			time -= Time.deltaTime *1;
+			time -= Time.deltaTime;
 
 			if (time < 0)
 			Destroy (this.gameObject);

@@ -5,7 +5,7 @@ public class SpootArrowOnHud : MonoBehaviour {
 	public GameObject arrow;
 	// Use this for initialization
 	void Start () {
-		arrow = transform.gameObject.transform.GetChild(0).gameObject;
+		arrow = transform.GetChild(0).gameObject;
 	}
 	
 	// Update is called once per frame

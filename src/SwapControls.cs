@@ -33,7 +33,7 @@ public class SwapControls : MenuButton
 	void IterId()
 	{
 		// Cycles through controlStrings and wraps back to 0 after the last entry.
-		id=(id+=1)%controlStrings.Length;
+		id=(id+1)%controlStrings.Length;
 	}
 	
 	

@@ -95,7 +95,7 @@ public class TextPrint : MenuObjectListener
 	private void Iter()
 	{
 		// Cycles the index through the five scramble letters, wrapping back to 0.
-		loop = ( loop += 1 ) % randomCharSet.Length;
+		loop = ( loop + 1 ) % randomCharSet.Length;
 				
 		// Until the last character, the main mesh shows the real prefix plus two scramble letters
 		// while the second mesh shows the prefix alone. Example: typing "GO" shows "G" plus two
@@ -105,7 +105,7 @@ public class TextPrint : MenuObjectListener
 		text = 	text.Insert(text.Length, string.Empty + StartText[progress]);
 		text = 	text.Insert(text.Length, string.Empty + randomCharSet[loop]);
 				
-		loop = ( loop += 1 ) % randomCharSet.Length;
+		loop = ( loop + 1 ) % randomCharSet.Length;
 		text = 	text.Insert(text.Length, string.Empty + randomCharSet[loop]);
 		TextObject.text = text;		
 		

@@ -142,7 +142,7 @@ public class TouchSteering : SingletonBehaviour<TouchSteering> {
         float dist = (Vector3.Distance(point, middlePoint)*sign)/fullDist;
 
 
-        float steer = Mathf.Clamp(dist, -1, 1) * 1;
+        float steer = Mathf.Clamp(dist, -1, 1);
         
         // Fourth power softens the centre: half deflection yields 0.0625.
         steer = sign * Mathf.Pow(Mathf.Abs(steer), 4);
@@ -196,16 +196,16 @@ public class TouchSteering : SingletonBehaviour<TouchSteering> {
 
 
     void Update() {
-        float trophSpeed = 5;
+        float returnSpeed = 5;
         // Read before the reset below, so it reflects last frame's hand brake; with it held
         // steering recentres at 0.3 instead of 5.
-        if (handBreakValue > 0) { trophSpeed = 0.3f; } else { trophSpeed = 5; }
+        if (handBreakValue > 0) { returnSpeed = 0.3f; } else { returnSpeed = 5; }
         gasValue = 0;
         breakValue = 0;
         handBreakValue = 0;
-        buttonSteerValue = Mathf.Lerp(buttonSteerValue, 0, Time.deltaTime*trophSpeed);
+        buttonSteerValue = Mathf.Lerp(buttonSteerValue, 0, Time.deltaTime*returnSpeed);
         // In tilt mode steering follows the accelerometer input.
-        if (accel) buttonSteerValue = Mathf.Clamp(Mathf.Lerp(buttonSteerValue, AccleSteering.Instance.horizontalinput*1, Time.deltaTime * 20), -1, 1);
+        if (accel) buttonSteerValue = Mathf.Clamp(Mathf.Lerp(buttonSteerValue, AccleSteering.Instance.horizontalinput, Time.deltaTime * 20), -1, 1);
         // With steering disabled, touches are ignored and steerValue keeps its last value.
         if (!GameplayManager.Instance.stearing) return;
         // gas_pressed sinks toward -1 and turns negative a few frames after the gas is released.

@@ -37,7 +37,7 @@ public class WatchVideo : MonoBehaviour
 		{
 			if(TimeControler.extra_time)
 			{
-				DefaultObject.gameObject.SetActive(false);
+				DefaultObject.SetActive(false);
 				OnSuccessObject.SetActive(false);
 				OnFailureObject.SetActive(false);
 				if(OnLoadingObject!=null)OnLoadingObject.SetActive(false);
