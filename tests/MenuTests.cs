@@ -1,7 +1,7 @@
 using Xunit;
 
-// Jobs 2 to 6: menus, choosing, customising, buying and tuning a car.
-public class MenuJobTests
+// Menus, choosing, customising, buying and tuning a car.
+public class MenuTests
 {
     [Fact]
     public void MenusOpenAndGoBackByButtonAndEscape()

@@ -2,8 +2,8 @@ using System;
 using System.Linq;
 using Xunit;
 
-// Jobs 14 to 21: options, the shop, videos, adverts, Facebook, Play Games, the special offer, quit.
-public class ServiceJobTests
+// Options, the shop, videos, adverts, Facebook, Play Games, the special offer, quit.
+public class ServiceTests
 {
     [Fact]
     public void OptionsAreKeptAfterARestart()

@@ -1,9 +1,8 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Jobs 7 to 13: choosing where to race, the race, the tutorial, pause, bullet time, cameras and the
-// summary.
-public class RaceJobTests
+// Choosing where to race, the race, the tutorial, pause, bullet time, cameras and the summary.
+public class RaceTests
 {
     const string tutorialDone = "achievement_finishTutorial=1";
     static readonly string[] toSeasonOne = { "tap Play", "tap NextSeason" };
